@@ -140,8 +140,8 @@ namespace CertificateManagementTool
 
         private bool CheckDownloadAvailable()
         {
-            string referNo = wizard.ObtainCertificateDownloadService.ReferNo;
-            string csrfToken = wizard.ObtainCertificateDownloadService.CsrfToken;
+            string referNo = wizard.ObtainCertificateDownloadService.ReferNo.Code;
+            string csrfToken = wizard.ObtainCertificateDownloadService.CsrfToken.Code;
 
             try
             {

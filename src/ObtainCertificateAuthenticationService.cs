@@ -4,8 +4,6 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using CertificateManagementTool;
-using CertificateManagementTool.Network.Parser;
-using CertificateManagementTool.Network.Service;
 using NLog;
 using CertificateManagementTool.Properties;
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using CertificateManagementTool;
-using CertificateManagementTool.Network.Service;
 using NLog;
 using CertificateManagementTool.Properties;
 

@@ -1,5 +1,4 @@
 using CertificateManagementTool;
-using CertificateManagementTool.Network.Service;
 using CertificateManagementTool.Properties;
 using NLog;
 

@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using System.Text;
 using CertificateManagementTool;
-using CertificateManagementTool.Network.Service;
 using CertificateManagementTool.Properties;
 
 namespace CertificateManagementTool

@@ -1,4 +1,3 @@
-using CertificateManagementTool.Network.Service;
 
 namespace CertificateManagementTool
 {

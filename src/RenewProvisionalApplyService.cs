@@ -1,4 +1,3 @@
-using CertificateManagementTool.Network.Service;
 using CertificateManagementTool.Properties;
 using NLog;
 using System;

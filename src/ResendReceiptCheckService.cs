@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Text;
-using CertificateManagementTool.Network.Service;
 using CertificateManagementTool.Properties;
 
 namespace CertificateManagementTool
