@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
+using Org.BouncyCastle.Asn1;
 using Org.BouncyCastle.Pkcs;
 
 namespace CertificateManagementTool
@@ -128,8 +129,11 @@ namespace CertificateManagementTool
 
                 // Single throws when a key is missing or appears more than once, so every base
                 // field must occur exactly once in the subject.
+                // Mono names the user ID attribute "UID="; Windows gives it by its OID.
                 var subjects = x509Certificate.Subject
-                    .Split(separator, StringSplitOptions.None);
+                    .Split(separator, StringSplitOptions.None)
+                    .Select(x => x.StartsWith("UID=") ? basicUserIdKey + x.Substring("UID=".Length) : x)
+                    .ToArray();
 
                 // ユーザID: string.Format("OID.0.9.2342.19200300.100.1.1={0}", user_id)
                 basicInfoUserId = subjects
@@ -157,10 +161,9 @@ namespace CertificateManagementTool
                 var extensions = new X509Extension[x509Certificate.Extensions.Count];
                 x509Certificate.Extensions.CopyTo(extensions, 0);
 
-                var privateExtension = extensions
+                var privateExtension = FormatSubjectAltName(extensions
                     .Where(x => x.Oid.Value == "2.5.29.17") // この値で固定
-                    .Single()
-                    .Format(false)
+                    .Single())
                     .Split(separator, StringSplitOptions.None);
 
                 // 氏名（漢字）: string.Format("Directory Address:CN={0}", kanji)
@@ -374,6 +377,32 @@ namespace CertificateManagementTool
         }
 
         /// <summary>
+        /// Subject Alternative Name 拡張を Windows の書式（"Directory Address:CN=…, T=…, O=…, C=…"）で返す。
+        /// Mono はディレクトリ名を "Unknown (164)=&lt;hex&gt;" と書くため、BouncyCastle で読み直す。
+        /// </summary>
+        /// <param name="extension">Subject Alternative Name 拡張</param>
+        /// <returns>書式化した拡張の値</returns>
+        private static string FormatSubjectAltName(X509Extension extension)
+        {
+            return string.Join(", ", Org.BouncyCastle.Asn1.X509.GeneralNames.GetInstance(Asn1Object.FromByteArray(extension.RawData)).GetNames()
+                .Select(name =>
+                {
+                    if (name.TagNo != Org.BouncyCastle.Asn1.X509.GeneralName.DirectoryName)
+                    {
+                        return name.ToString();
+                    }
+
+                    // Windows lists the relative names from the last to the first.
+                    var directoryName = Org.BouncyCastle.Asn1.X509.X509Name.GetInstance(name.Name);
+                    var values = directoryName.GetValueList();
+                    var items = directoryName.GetOidList().Cast<DerObjectIdentifier>()
+                        .Select((oid, i) => Org.BouncyCastle.Asn1.X509.X509Name.DefaultSymbols[oid] + "=" + values[i])
+                        .Reverse();
+                    return "Directory Address:" + string.Join(", ", items);
+                }));
+        }
+
+        /// <summary>
         /// 電子証明書に含まれるルート証明書を抽出するメソッド。
         /// </summary>
         /// <param name="certPath">証明書のパス</param>
@@ -404,9 +433,7 @@ namespace CertificateManagementTool
                     {
                         // Converts the BouncyCastle certificate into an X509Certificate2 through
                         // its DER encoding.
-                        var result = new X509Certificate2();
-                        result.Import(elm.Certificate.GetEncoded());
-                        return result;
+                        return new X509Certificate2(elm.Certificate.GetEncoded());
                     })
                     .First();
 
