@@ -222,7 +222,7 @@ namespace CertificateManagementTool
             // ColBasicCheck
             // 
             this.ColBasicCheck.HeaderText = "☒";
-            this.ColBasicCheck.Name = "ColBasicCheck";
+            this.ColBasicCheck.Name = "colBasicCheck";
             this.ColBasicCheck.SortMode = DataGridViewColumnSortMode.Automatic;
             this.ColBasicCheck.Width = 20;
             // 
@@ -236,7 +236,7 @@ namespace CertificateManagementTool
             // 
             this.ColBasicValue.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             this.ColBasicValue.HeaderText = "値";
-            this.ColBasicValue.Name = "ColBasicValue";
+            this.ColBasicValue.Name = "colBasicValue";
             // 
             // colExtensionCheck
             // 
@@ -255,7 +255,7 @@ namespace CertificateManagementTool
             // 
             this.colExtensionvalue.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             this.colExtensionvalue.HeaderText = "値";
-            this.colExtensionvalue.Name = "colExtensionvalue";
+            this.colExtensionvalue.Name = "colExtensionValue";
             // 
             // colValidityCheck
             // 

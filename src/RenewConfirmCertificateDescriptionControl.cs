@@ -410,7 +410,7 @@ namespace CertificateManagementTool
             // 
             this.colExtensionvalue.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.colExtensionvalue.HeaderText = "値";
-            this.colExtensionvalue.Name = "colExtensionvalue";
+            this.colExtensionvalue.Name = "colExtensionValue";
             // 
             // BasicCerificateInfoGridView
             // 
@@ -464,21 +464,21 @@ namespace CertificateManagementTool
             // ColBasicCheck
             // 
             this.ColBasicCheck.HeaderText = "☒";
-            this.ColBasicCheck.Name = "ColBasicCheck";
+            this.ColBasicCheck.Name = "colBasicCheck";
             this.ColBasicCheck.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.ColBasicCheck.Width = 20;
             // 
             // ColBasicName
             // 
             this.ColBasicName.HeaderText = "属性";
-            this.ColBasicName.Name = "ColBasicName";
+            this.ColBasicName.Name = "colBasicName";
             this.ColBasicName.Width = 210;
             // 
             // ColBasicValue
             // 
             this.ColBasicValue.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.ColBasicValue.HeaderText = "値";
-            this.ColBasicValue.Name = "ColBasicValue";
+            this.ColBasicValue.Name = "colBasicValue";
             // 
             // label4
             // 

@@ -124,7 +124,7 @@ namespace CertificateManagementTool
             string requiredInfoString = string.Format("{0}{1}{2}"
                               , wizard.RenewRequiredInfo.RenewContactTypeGetDisplayName()
                               , Properties.Resources.RenewRequiredInfoSeparator
-                              , wizard.RenewRequiredInfo.RenewContactDescription
+                              , wizard.RenewRequiredInfo.RenewContactDescription.Code
                               );
             // Throws FormatException if the resource is not an integer.
             int requiredInfoMaxLength = int.Parse(Properties.Resources.MaxLengthRenewRequiredInfo);

@@ -140,7 +140,7 @@ namespace CertificateManagementTool
             // 
             this.colExtensionvalue.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.colExtensionvalue.HeaderText = "値";
-            this.colExtensionvalue.Name = "colExtensionvalue";
+            this.colExtensionvalue.Name = "colExtensionValue";
             // 
             // lblExtentionInfo
             // 
@@ -200,14 +200,14 @@ namespace CertificateManagementTool
             // ColBasicName
             // 
             this.ColBasicName.HeaderText = "属性";
-            this.ColBasicName.Name = "ColBasicName";
+            this.ColBasicName.Name = "colBasicName";
             this.ColBasicName.Width = 210;
             // 
             // ColBasicValue
             // 
             this.ColBasicValue.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.ColBasicValue.HeaderText = "値";
-            this.ColBasicValue.Name = "ColBasicValue";
+            this.ColBasicValue.Name = "colBasicValue";
             // 
             // lblBasicInfo
             // 

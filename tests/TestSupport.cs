@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace CertificateManagementTool.Tests
 {
@@ -44,6 +45,8 @@ namespace CertificateManagementTool.Tests
 
         public void Check(string name) => Get<CheckBox>(name).Checked = true;
 
+        public void Tick(string grid, string column, int row) => Get<DataGridView>(grid)[column, row].Value = true;
+
         public void Next() => Click("btnNext");
 
         public void Click(string name)
@@ -70,6 +73,40 @@ namespace CertificateManagementTool.Tests
             Application.DoEvents();
             Form.Dispose();
             timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Sample applicants of the authority's stand-in (stubs/CaServer/applicants.json). Each job whose
+    /// server state would disturb another's has its own.
+    /// </summary>
+    internal static class Applicants
+    {
+        public const string ViewReferNo = "10000001", ViewPin = "test1234", ViewUserId = "tst0001";
+        public const string ResendReferNo = "10000002", ResendPin = "hanako5678";
+        public const string RevokeReferNo = "10000003", RevokePin = "jiro0003";
+    }
+
+    /// <summary>
+    /// Certificates issued by the authority's stand-in through the obtain wizard's own first pages.
+    /// </summary>
+    internal static class Certificates
+    {
+        public static string Issue(string referNo, string pin)
+        {
+            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".p12");
+            using (var driver = new WizardDriver(new FormObtainCertificateWizard()))
+            {
+                driver.Type("tbReferNo", referNo);
+                driver.Type("tbPinCode", pin);
+                driver.Next();
+                driver.Type("tbCertificateSavePath", path);
+                driver.Next();
+                driver.WaitFor(() => driver.Get<Button>("btnNext").Enabled);
+                driver.Next();
+                Assert.Empty(driver.Messages);
+            }
+            return path;
         }
     }
 }
