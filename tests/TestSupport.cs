@@ -9,7 +9,7 @@ namespace CertificateManagementTool.Tests
 {
     /// <summary>
     /// Drives a wizard form as a user would: shows it, types into its controls by name, clicks its
-    /// buttons, and answers every message box it opens (Yes/OK), keeping their texts.
+    /// buttons, and answers Yes to every dialog it opens, keeping the texts of its message boxes.
     /// </summary>
     internal sealed class WizardDriver : IDisposable
     {
@@ -25,10 +25,13 @@ namespace CertificateManagementTool.Tests
             Form = form;
             timer.Tick += (sender, e) =>
             {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => MessageText.DeclaringType.IsInstanceOfType(f)).ToList())
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != Form).ToList())
                 {
-                    Messages.Add((string)MessageText.GetValue(box));
-                    box.DialogResult = box.AcceptButton?.DialogResult == DialogResult.OK ? DialogResult.OK : DialogResult.Yes;
+                    if (MessageText.DeclaringType.IsInstanceOfType(dialog))
+                    {
+                        Messages.Add((string)MessageText.GetValue(dialog));
+                    }
+                    dialog.DialogResult = DialogResult.Yes;
                 }
             };
             timer.Start();
@@ -83,7 +86,7 @@ namespace CertificateManagementTool.Tests
     internal static class Applicants
     {
         public const string ViewReferNo = "10000001", ViewPin = "test1234", ViewUserId = "tst0001";
-        public const string ResendReferNo = "10000002", ResendPin = "hanako5678";
+        public const string ResendReferNo = "10000002", ResendPin = "hanako5678", ResendUserId = "tst0002";
         public const string RevokeReferNo = "10000003", RevokePin = "jiro0003";
     }
 

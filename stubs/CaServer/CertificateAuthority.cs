@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using Org.BouncyCastle.Asn1;
-using Org.BouncyCastle.Asn1.Cms;
 using Org.BouncyCastle.Asn1.Pkcs;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Cms;
@@ -154,7 +153,7 @@ namespace CaServer
             try
             {
                 cms = new CmsSignedData(Convert.FromBase64String(base64));
-                var signedData = SignedData.GetInstance(cms.ContentInfo.Content);
+                var signedData = Org.BouncyCastle.Asn1.Cms.SignedData.GetInstance(cms.ContentInfo.Content);
                 content = (signedData.EncapContentInfo.Content as Asn1OctetString)?.GetOctets();
             }
             catch (Exception)
