@@ -19,6 +19,7 @@ namespace CertificateManagementTool.Tests
 
         public Form Form { get; }
         public List<string> Messages { get; } = new List<string>();
+        public List<Type> Dialogs { get; } = new List<Type>();
 
         public WizardDriver(Form form)
         {
@@ -27,6 +28,7 @@ namespace CertificateManagementTool.Tests
             {
                 foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != Form).ToList())
                 {
+                    Dialogs.Add(dialog.GetType());
                     if (MessageText.DeclaringType.IsInstanceOfType(dialog))
                     {
                         Messages.Add((string)MessageText.GetValue(dialog));
@@ -46,7 +48,11 @@ namespace CertificateManagementTool.Tests
 
         public void Type(string name, string text) => Get<Control>(name).Text = text;
 
-        public void Check(string name) => Get<CheckBox>(name).Checked = true;
+        public void Check(string name)
+        {
+            var box = Get<Control>(name);
+            box.GetType().GetProperty("Checked").SetValue(box, true);
+        }
 
         public void Tick(string grid, string column, int row) => Get<DataGridView>(grid)[column, row].Value = true;
 

@@ -84,24 +84,24 @@ namespace CaServer
         {
             var keyPair = NewRsaKeyPair();
 
-            // Subject UID=<user id>, CN=<romaji>, O=<organisation in English>.
+            // Names are encoded most significant first; Windows (and Mono, for the subject) show them
+            // the other way round, which is the order CertificateDescription.Load reads:
+            // subject "UID=<user id>, CN=<romaji>, O=<organisation in English>" and subjectAltName
+            // "Directory Address:CN=<kanji>, T=<label>：<number>, O=<organisation>, C=JP".
             var subject = new X509Name(
-                new List<DerObjectIdentifier> { X509Name.UID, X509Name.CN, X509Name.O },
-                new List<string> { a.UserId, a.NameRomaji, a.OrganizationEn });
+                new List<DerObjectIdentifier> { X509Name.O, X509Name.CN, X509Name.UID },
+                new List<string> { a.OrganizationEn, a.NameRomaji, a.UserId });
 
-            // subjectAltName directory name CN=<kanji>, [T=<label>：<number>,] O=<organisation>, C=JP;
-            // the tool reads T= as optional (no qualification number, no T=).
-            var oids = new List<DerObjectIdentifier> { X509Name.CN };
-            var values = new List<string> { a.FullNameKanji };
+            // The tool reads T= as optional: no qualification number, no T=.
+            var oids = new List<DerObjectIdentifier> { X509Name.C, X509Name.O };
+            var values = new List<string> { "JP", a.OrganizationJa };
             if (!string.IsNullOrEmpty(a.CertificationNo))
             {
                 oids.Add(X509Name.T);
                 values.Add(certificationLabel + a.CertificationNo);
             }
-            oids.Add(X509Name.O);
-            values.Add(a.OrganizationJa);
-            oids.Add(X509Name.C);
-            values.Add("JP");
+            oids.Add(X509Name.CN);
+            values.Add(a.FullNameKanji);
             var directoryName = new X509Name(oids, values);
 
             var gen = new X509V3CertificateGenerator();

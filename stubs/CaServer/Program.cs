@@ -72,6 +72,7 @@ namespace CaServer
             }
             seed = Seed.Load(Path.Combine(projectDir, "applicants.json"));
             state = ServiceState.Load(Path.Combine(stateDir, "state.json"));
+            state.Save();
             ca = new CertificateAuthority(stateDir);
 
             var listener = new HttpListener();
@@ -146,7 +147,7 @@ namespace CaServer
             }
 
             var args = string.Join(" ", form.Select(kv => kv.Key + "=" + Shorten(kv.Value)));
-            Console.WriteLine($"{DateTime.Now:yyyy-MM-dd HH:mm:ss} {request.HttpMethod} {path} {args} -> " +
+            Console.WriteLine($"{DateTime.Now:yyyy-MM-dd HH:mm:ss} {request.HttpMethod} {path} {args}{(args.Length > 0 ? " " : "")}-> " +
                               $"{reply.Status} {reply.ContentType} {reply.Body.Length}B {reply.Log}".TrimEnd());
         }
 
@@ -314,7 +315,7 @@ namespace CaServer
             }
 
             var file = Path.Combine(stateDir, "receipts", $"{message.UserId}-{message.Serial}.txt");
-            File.WriteAllText(file, receipt, Encoding.UTF8);
+            File.WriteAllText(file, receipt, new UTF8Encoding(false));
             state.Receipts.Add(new Receipt { Serial = message.Serial, UserId = message.UserId, ReceivedAt = DateTime.Now, File = file });
             state.Save();
             return Text(true, "受領書を受け付けました。", $"receipt from {message.UserId} ({message.Serial})");
@@ -340,7 +341,8 @@ namespace CaServer
                 return Text(false, "メールアドレスが正しくありません。");
             }
 
-            foreach (var open in state.Renewals.Where(r => r.UserId == userId && r.AuthenticatedAt == null && r.ClosedReason == null))
+            // One renewal at a time per user: a new provisional application replaces any unfinished one.
+            foreach (var open in state.Renewals.Where(r => r.UserId == userId && r.FormalAppliedAt == null && r.ClosedReason == null))
             {
                 open.ClosedReason = "新しい仮申込で置き換えられました。";
             }
@@ -378,7 +380,7 @@ namespace CaServer
                 .Append($"この認証コードは {expires:yyyy/MM/dd HH:mm} まで有効です。\n")
                 .Append("（このメールは認証局のサーバーの代役 stubs/CaServer が書いたものです。）\n")
                 .ToString();
-            File.WriteAllText(Path.Combine(stateDir, "mail", applicant.UserId + ".txt"), mail, Encoding.UTF8);
+            File.WriteAllText(Path.Combine(stateDir, "mail", applicant.UserId + ".txt"), mail, new UTF8Encoding(false));
             Console.WriteLine("----- mail -----\n" + mail + "----------------");
         }
 
@@ -505,7 +507,7 @@ namespace CaServer
             }
 
             renewal.FormalAppliedAt = DateTime.Now;
-            renewal.AcceptNo = "R" + renewal.FormalAppliedAt.Value.ToString("yyyyMMddHHmmss");
+            renewal.AcceptNo = $"R{renewal.FormalAppliedAt.Value:yyyyMMdd}-{state.Renewals.Count(r => r.AcceptNo != null) + 1:D4}";
             renewal.ApplicationFile = Path.Combine(stateDir, "renewals", $"{userId}-{renewal.AcceptNo}.xml");
             File.WriteAllBytes(renewal.ApplicationFile, message.Content);
             state.Save();
@@ -575,7 +577,7 @@ namespace CaServer
                 ReasonCode = reason,
                 Telephone = telephone,
                 AppliedAt = now,
-                AcceptNo = "V" + now.ToString("yyyyMMddHHmmss"),
+                AcceptNo = $"V{now:yyyyMMdd}-{state.Revocations.Count + 1:D4}",
             };
             revocation.File = Path.Combine(stateDir, "revocations", $"{userId}-{message.Serial}.xml");
             File.WriteAllBytes(revocation.File, message.Content);

@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using Xunit;
+using CertificateManagementTool.Properties;
+
+namespace CertificateManagementTool.Tests
+{
+    public class LauncherTests
+    {
+        [Fact]
+        public void LauncherShowsItsVersionAndNoNoticeWhenTheServerHasTheSameVersion()
+        {
+            using (var driver = new WizardDriver(new FormCertificateManagementToolLauncher()))
+            {
+                Assert.Equal(Resources.CaptionLauncherTitle + " Version 1.0.0.0", driver.Form.Text);
+                Assert.Empty(driver.Dialogs);
+                Assert.Equal(Resources.LauncherDescripitonDefaultMessage, driver.Get<TextBox>("tbFunctionDescription").Text);
+            }
+        }
+    }
+}
