@@ -239,10 +239,10 @@ namespace CertificateManagementTool
         /// <returns>必須項目のチェックボックス状態</returns>
         private bool IsAllCheckBoxChecked()
         {
-            // Grids stay empty when the description was null. Returning false keeps the fourth
-            // flag off.
-            if (BasicCerificateInfoGridView.RowCount < 1) { return false; }
-            if(ExtensionCertificateInfoGridView.RowCount < 1) { return false; }
+            // Grids stay empty when the description was null, and under Mono this also runs while
+            // rows are being added. Returning false keeps the fourth flag off until row 1 exists.
+            if (BasicCerificateInfoGridView.RowCount < 2) { return false; }
+            if(ExtensionCertificateInfoGridView.RowCount < 2) { return false; }
 
             // These fixed indices depend on the row order in ShowCertificateDescription. Basic row
             // 1 is the romaji name; extension rows 0 and 1 are the kanji name and the

@@ -261,11 +261,11 @@ namespace CertificateManagementTool
             // Setting the text cells' values while the grids are still being filled raises
             // CellValueChanged. These count checks return false before the indexed reads below run
             // on rows that don't exist yet.
-            if (this.BasicCerificateInfoGridView.RowCount < 1)
+            if (this.BasicCerificateInfoGridView.RowCount < 2)
             {
                 return false;
             }
-            if (this.ExtensionCertificateInfoGridView.RowCount < 1)
+            if (this.ExtensionCertificateInfoGridView.RowCount < 2)
             {
                 return false;
             }

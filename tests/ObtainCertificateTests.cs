@@ -10,7 +10,7 @@ namespace CertificateManagementTool.Tests
         [Fact]
         public void ObtainWizardDownloadsTheCertificateAndSendsItsReceipt()
         {
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".p12");
+            var path = Certificates.NewPath();
             using (var driver = new WizardDriver(new FormObtainCertificateWizard()))
             {
                 driver.Type("tbReferNo", Applicants.ViewReferNo);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -92,7 +91,7 @@ namespace CertificateManagementTool.Tests
         private static string MailedCode(string userId)
         {
             var mail = Path.Combine(Path.GetDirectoryName(typeof(RenewTests).Assembly.Location), "..", "..", "..", "..", "stubs", "CaServer", "state", "mail", userId + ".txt");
-            return Regex.Matches(File.ReadAllText(mail), @"\b\d{4}\b").Cast<Match>().Last().Value;
+            return Regex.Match(File.ReadAllText(mail), @"認証コード：(\d{4})").Groups[1].Value;
         }
     }
 }

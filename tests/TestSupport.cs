@@ -44,7 +44,8 @@ namespace CertificateManagementTool.Tests
         /// <summary>The page control now shown, the first control of the wizard's only tab page.</summary>
         public Control Page => Form.Controls.OfType<TabControl>().Single().TabPages[0].Controls[0];
 
-        public T Get<T>(string name) where T : Control => (T)Form.Controls.Find(name, true).Single();
+        public T Get<T>(string name) where T : Control => (T)(Form.Controls.Find(name, true).SingleOrDefault()
+            ?? throw new InvalidOperationException(name + " is not on " + Page.GetType().Name + "; messages: " + string.Join(" / ", Messages)));
 
         public void Type(string name, string text) => Get<Control>(name).Text = text;
 
@@ -101,9 +102,13 @@ namespace CertificateManagementTool.Tests
     /// </summary>
     internal static class Certificates
     {
+        /// <summary>A new file name in a folder of its own: the PIN change works on copies in the temp folder itself.</summary>
+        public static string NewPath() => System.IO.Path.Combine(System.IO.Directory.CreateDirectory(
+            System.IO.Path.Combine(System.IO.Path.GetTempPath(), "certificates")).FullName, Guid.NewGuid().ToString("N") + ".p12");
+
         public static string Issue(string referNo, string pin)
         {
-            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".p12");
+            var path = NewPath();
             using (var driver = new WizardDriver(new FormObtainCertificateWizard()))
             {
                 driver.Type("tbReferNo", referNo);
