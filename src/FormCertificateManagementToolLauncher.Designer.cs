@@ -252,6 +252,7 @@ namespace CertificateManagementTool {
             this.Controls.Add(this.pbButtonBackground);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
+            this.KeyPreview = true;
             this.Name = "FormCertificateManagementToolLauncher";
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.Text = "司法書士電子証明書管理ツール Version 1.0.0.0";
