@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 using CertificateManagementTool.Properties;
@@ -9,6 +10,8 @@ namespace CertificateManagementTool.Tests
         [Fact]
         public void LauncherShowsItsVersionAndNoNoticeWhenTheServerHasTheSameVersion()
         {
+            // Xvfb starts the pointer mid-screen, over a button of the centred launcher.
+            Cursor.Position = Point.Empty;
             using (var driver = new WizardDriver(new FormCertificateManagementToolLauncher()))
             {
                 Assert.Equal(Resources.CaptionLauncherTitle + " Version 1.0.0.0", driver.Form.Text);
