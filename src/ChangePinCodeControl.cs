@@ -288,6 +288,8 @@ namespace CertificateManagementTool
             }
             if( !ExecBatProcess( executeCommand2, out stdOut, out stdErr ) )
             {
+                // The PEM holds the private key unencrypted, so it is not left behind.
+                DeleteFile( pemFileFullName );
                 return false;
             }
 

@@ -32,14 +32,14 @@ namespace CertificateManagementTool
             // the file must hold exactly one list.
             XElement rootElement = XElement.Load(strXmlPath).Elements("CertFileList").Single();
             // データ追加
-            rootElement.Add("CertFile");
-            // Single also throws unless exactly one CertFile sits under the list.
-            XElement certFileElement = rootElement.Elements("CertFile").Single();
-            certFileElement.Add("Name");
-            certFileElement.Add("EncryptionType");
-            certFileElement.Add(inElement_EncryptionType);
+            rootElement.Add(new XElement("CertFile"));
+            // The entry just added is the last CertFile under the list.
+            XElement certFileElement = rootElement.Elements("CertFile").Last();
+            certFileElement.Add(new XElement("Name"));
+            certFileElement.Add(new XElement("EncryptionType", inElement_EncryptionType));
 
             OpenSSL_GetEncryptedString(inElement_EncryptionKey, inElement_EncryptFolder);
+            rootElement.Parent.Save(strXmlPath);
 
             return true;
         }

@@ -50,6 +50,7 @@ namespace CertificateManagementTool
             }
 
             TransitionPreviousTabPage( );
+            PostPageTransitionProcessing( );
         }
 
         private void btnNext_Click( object sender, EventArgs e)

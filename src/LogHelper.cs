@@ -16,7 +16,7 @@ namespace CertificateManagementTool
     {
         /// <summary>
         /// Static initializers run once per process, so these values are not refreshed later. A
-        /// missing registry value reads as the default "".
+        /// missing registry value or key reads as "".
         /// </summary>
         public static string os { get; } = getRegistryValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion", "ProductName");
         public static string os_release { get; } = getRegistryValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion", "ReleaseId");
@@ -30,7 +30,8 @@ namespace CertificateManagementTool
         private static string getRegistryValue(string keyname, string valuename)
         {
             var value = Microsoft.Win32.Registry.GetValue(keyname, valuename, "");
-            return value.ToString();
+            // GetValue returns null when the key itself does not exist.
+            return value?.ToString() ?? "";
         }
 
         public static void LogWithEnv(string msg, Exception ex)

@@ -30,8 +30,16 @@ namespace CertificateManagementTool
         /// <returns>ディレクトリの場合True</returns>
         public bool DirectoryExist()
         {
-            // Checks the parent directory, e.g. "C:\out\a.p12" checks "C:\out".
-            return Directory.Exists(Path.GetDirectoryName(code));
+            // Checks the parent directory, e.g. "C:\out\a.p12" checks "C:\out". An empty path or
+            // one with characters invalid in paths has none.
+            try
+            {
+                return Directory.Exists(Path.GetDirectoryName(code));
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
@@ -41,8 +49,16 @@ namespace CertificateManagementTool
         public bool IsValidFileName()
         {
             var invalidChars = Path.GetInvalidFileNameChars();
-            // Only the file-name part is checked. Directory parts are not checked here.
-            return (Path.GetFileName(code).IndexOfAny(invalidChars) < 0);
+            // Only the file-name part is checked. Directory parts are not checked here. A path
+            // with characters invalid in paths makes GetFileName throw, so it is not valid.
+            try
+            {
+                return (Path.GetFileName(code).IndexOfAny(invalidChars) < 0);
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
         }
 
         /// <summary>

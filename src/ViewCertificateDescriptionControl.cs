@@ -77,6 +77,10 @@ namespace CertificateManagementTool
             // The selection page fills this: its Perform replaces it and loads it before it lets
             // the wizard move here.
             CertificateDescription certificateDescription = wizard.CertificateDescription;
+            // Setup runs on every visit, so the rows of an earlier visit are removed first.
+            BasicCerificateInfoGridView.Rows.Clear();
+            ExtensionCertificateInfoGridView.Rows.Clear();
+            ValidityGridView.Rows.Clear();
 
             // 基本情報
             BasicCerificateInfoGridView.Rows.Add(Properties.Resources.CertificateBasicInfoUserIdName, certificateDescription.BasicInfoUserId);

@@ -11,14 +11,8 @@ namespace CertificateManagementTool.Tests
         public void ChangePinWizardReplacesTheFileWithOneProtectedByTheNewPin()
         {
             var path = Certificates.Issue(Applicants.ViewReferNo, Applicants.ViewPin);
-            using (var driver = new WizardDriver(new FormChangePinCodeWizard()))
+            using (var driver = ChangePin(path, "newpin99"))
             {
-                driver.Type("tbCertificateOpenPath", path);
-                driver.Type("tbPinCodeCurrent", Applicants.ViewPin);
-                driver.Type("tbPinCodeNew", "newpin99");
-                driver.Type("tbPinCodeNewConfirmation", "newpin99");
-                driver.Next();
-
                 Assert.Empty(driver.Messages);
                 Assert.IsType<CompleteChangePinCodeControl>(driver.Page);
             }
@@ -27,22 +21,51 @@ namespace CertificateManagementTool.Tests
         }
 
         [Fact]
+        public void ChangePinWizardRemovesTheUnencryptedKeyWhenTheExportFails()
+        {
+            var path = Certificates.Issue(Applicants.ViewReferNo, Applicants.ViewPin);
+            var before = File.ReadAllBytes(path);
+            // A folder where the temporary copy goes: the export under the new PIN cannot write it.
+            var blocked = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetFileName(path)));
+            var pem = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(path) + ".pem");
+            try
+            {
+                using (var driver = ChangePin(path, "newpin99"))
+                {
+                    Assert.Equal(new[] { Resources.MessageError_15150_UnableToChangePinCode }, driver.Messages);
+                    Assert.IsType<ChangePinCodeControl>(driver.Page);
+                }
+                Assert.False(File.Exists(pem));
+                Assert.Equal(before, File.ReadAllBytes(path));
+            }
+            finally
+            {
+                blocked.Delete();
+            }
+        }
+
+        [Fact]
         public void ChangePinWizardLeavesTheFileAloneWhenTheConfirmationDiffers()
         {
             var path = Certificates.Issue(Applicants.ViewReferNo, Applicants.ViewPin);
             var before = File.ReadAllBytes(path);
-            using (var driver = new WizardDriver(new FormChangePinCodeWizard()))
+            using (var driver = ChangePin(path, "newpin99", "newpin98"))
             {
-                driver.Type("tbCertificateOpenPath", path);
-                driver.Type("tbPinCodeCurrent", Applicants.ViewPin);
-                driver.Type("tbPinCodeNew", "newpin99");
-                driver.Type("tbPinCodeNewConfirmation", "newpin98");
-                driver.Next();
-
                 Assert.Equal(new[] { Resources.MessageError_15145_PinCodeConfirmationError }, driver.Messages);
                 Assert.IsType<ChangePinCodeControl>(driver.Page);
             }
             Assert.Equal(before, File.ReadAllBytes(path));
+        }
+
+        private static WizardDriver ChangePin(string path, string newPin, string confirmation = null)
+        {
+            var driver = new WizardDriver(new FormChangePinCodeWizard());
+            driver.Type("tbCertificateOpenPath", path);
+            driver.Type("tbPinCodeCurrent", Applicants.ViewPin);
+            driver.Type("tbPinCodeNew", newPin);
+            driver.Type("tbPinCodeNewConfirmation", confirmation ?? newPin);
+            driver.Next();
+            return driver;
         }
     }
 }

@@ -40,6 +40,26 @@ namespace CertificateManagementTool.Tests
         }
 
         [Fact]
+        public void ViewWizardShowsEachRowOnceAfterGoingBackAndForth()
+        {
+            var path = Certificates.Issue(Applicants.ViewReferNo, Applicants.ViewPin);
+            using (var driver = new WizardDriver(new FormViewCertificateDescriptionWizard()))
+            {
+                driver.Type("tbCertificateOpenPath", path);
+                driver.Type("tbPinCode", Applicants.ViewPin);
+                driver.Next();
+                driver.Click("btnBack");
+                driver.Type("tbPinCode", Applicants.ViewPin);
+                driver.Next();
+
+                Assert.Empty(driver.Messages);
+                Assert.Equal(3, driver.Get<DataGridView>("BasicCerificateInfoGridView").RowCount);
+                Assert.Equal(4, driver.Get<DataGridView>("ExtensionCertificateInfoGridView").RowCount);
+                Assert.Equal(2, driver.Get<DataGridView>("ValidityGridView").RowCount);
+            }
+        }
+
+        [Fact]
         public void ViewWizardStaysOnTheFilePageOnAWrongPinOrAnEmptyPath()
         {
             var path = Certificates.Issue(Applicants.ViewReferNo, Applicants.ViewPin);
