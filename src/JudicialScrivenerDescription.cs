@@ -57,7 +57,7 @@ namespace CertificateManagementTool
                 string postalCodeFormatted = string.Empty;
                 // Puts a hyphen after the third character, so "1234567" becomes "123-4567". A code
                 // shorter than three characters gives an empty string rather than the raw value.
-                if (postalCode.Length >= 3)
+                if (postalCode?.Length >= 3)
                 {
                     postalCodeFormatted = this.postalCode?.Insert(3, "-");
                 }
@@ -387,6 +387,7 @@ namespace CertificateManagementTool
                 //氏名（ローマ字）
                 XElement fullNameRomajiElem = new XElement("FullNameRomaji", certDesc.BasicInfoNameRomaji);
                 XAttribute fullNameRomajiAttrName = new XAttribute("name", "氏名（ローマ字）");
+                fullNameRomajiElem.Add(fullNameRomajiAttrName);
                 basicInfoElem.Add(fullNameRomajiElem);
 
                 XElement extensionInfoElem = new XElement("ExtensionInfo");
@@ -399,6 +400,7 @@ namespace CertificateManagementTool
                 //認定番号
                 XElement certificationNumberElem = new XElement("CertificationNumber", certDesc.CertificationNumber);
                 XAttribute certificationNumberAttrName = new XAttribute("name", "簡裁訴訟代理等関係業務認定番号");
+                certificationNumberElem.Add(certificationNumberAttrName);
                 extensionInfoElem.Add(certificationNumberElem);
 
                 //【電子証明書の用途】

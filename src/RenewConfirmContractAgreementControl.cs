@@ -161,7 +161,9 @@ namespace CertificateManagementTool
 			{
 				bContractAgree = false;
 				cbApplyService.Enabled = false;
+				cbApplyService.Checked = false;
 			}
+			form.Dispose();
 		}
 
 		/// <summary>
@@ -178,9 +180,12 @@ namespace CertificateManagementTool
 			else
 			{
 				bPrivacyPolicy = false;
-				// Declining either document disables the checkbox whatever the other flag holds.
+				// Declining either document disables and clears the checkbox whatever the other
+				// flag holds, which disables Next.
 				cbApplyService.Enabled = false;
+				cbApplyService.Checked = false;
 			}
+			form.Dispose();
 		}
 
 		/// <summary>

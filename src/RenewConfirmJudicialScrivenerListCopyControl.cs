@@ -110,8 +110,8 @@ namespace CertificateManagementTool
 			}
 			else
 			{
-				// Otherwise the XML is parsed again and rows are added to the grid; nothing is
-				// added when parsing fails.
+				// Otherwise the XML is parsed again and the grid is filled anew; it is left as it
+				// is when parsing fails.
 				wizard.SetWizardButtonVisibility(true, false, true, false, true, true, true);
 
 				// XMLから司法書士名簿データを生成できたか確認します。
@@ -182,6 +182,8 @@ namespace CertificateManagementTool
 			// Every row starts unticked, so the user has to tick all seven rows before the next
 			// button is enabled.
 			var chkValue = false;
+			// Setup can fill the grid again on a later visit, so the earlier rows are removed.
+			dataGridViewJudicialScrivenerDescription.Rows.Clear();
 			dataGridViewJudicialScrivenerDescription.Rows.Add(chkValue, Properties.Resources.JudicialScrivenerDescriptionName_PartyName, judicialScrivenerDesc.PartyName);
 			dataGridViewJudicialScrivenerDescription.Rows.Add(chkValue, Properties.Resources.JudicialScrivenerDescName_RegistrationNo, judicialScrivenerDesc.RegistrationNo);
 			dataGridViewJudicialScrivenerDescription.Rows.Add(chkValue, Properties.Resources.JudicialScrivenerDescName_CertificationNo, judicialScrivenerDesc.CertificationNo);

@@ -26,6 +26,11 @@ namespace CertificateManagementTool
         /// </summary>
         private PinCode pinCode;
 
+        /// <summary>
+        /// 申込不可（期限切れ・送信失敗）状態フラグ
+        /// </summary>
+        private bool isApplyClosed;
+
         #endregion
 
         #region コンストラクタ
@@ -89,7 +94,8 @@ namespace CertificateManagementTool
 
             // The threshold is a fixed pixel offset tied to the rendered length of the application
             // text. If the text or its layout changes, the bottom may no longer match it.
-            if (this.RenewApplyDescriptionWebBrowser.Document.Body.ScrollRectangle.Location.Y >= bottom)
+            // After expiry or a send failure only Cancel stays usable, so scrolling enables nothing.
+            if (!isApplyClosed && this.RenewApplyDescriptionWebBrowser.Document.Body.ScrollRectangle.Location.Y >= bottom)
             {
                 // 一番下まで見たのフラグをON
                 // ボタンの使用有無を変更
@@ -122,6 +128,7 @@ namespace CertificateManagementTool
                 // When the deadline has passed, the second flag is also turned off and the expiry
                 // notice is shown.
                 wizard.SetWizardButtonVisibility(true, false, true, false, true, true, true);
+                isApplyClosed = true;
             }
 
             // Assigning DocumentText loads asynchronously. DocumentCompleted then attaches the
@@ -212,6 +219,7 @@ namespace CertificateManagementTool
         protected virtual void SetExpired() {
             this.lblExpiredErrorMessage.Visible = true;
             wizard.SetWizardButtonVisibility(true, false, true, false, true, true, true);
+            isApplyClosed = true;
         }
 
         /// <summary>
@@ -221,6 +229,7 @@ namespace CertificateManagementTool
         {
             // These flags are the same as in SetExpired, but without the expiry label.
             wizard.SetWizardButtonVisibility(true, false, true, false, true, true, true);
+            isApplyClosed = true;
         }
 
         /// <summary>
@@ -289,7 +298,7 @@ namespace CertificateManagementTool
                 .Replace("#申請日#", DateTime.Now.ToString("yyyy年M月d日"))
                 .Replace("#申請者情報氏名#", judicialScriveners.FullNameKanji)
                 .Replace("#申請者情報生年月日#", judicialScriveners.BirthDateKanjiString)
-                .Replace("#申請者情報自宅住所#", judicialScriveners.Address)
+                .Replace("#申請者情報自宅住所#", WebUtility.HtmlEncode(judicialScriveners.Address))
                 .Replace("#申請者情報自宅郵便番号#", judicialScriveners.PostalCodeView)
                 .Replace("#基本情報ユーザーID#", newCertDescription.BasicInfoUserId)
                 .Replace("#拡張情報利用会員氏名#", newCertDescription.ExtensionInfoNameKanji)
@@ -302,12 +311,12 @@ namespace CertificateManagementTool
                 .Replace("#司法書士名簿氏名#", judicialScriveners.FullNameKanjiKana)
                 .Replace("#司法書士名簿職務上の氏名#", jobFullNameKanjiKana)
                 .Replace("#司法書士名簿生年月日#", judicialScriveners.BirthDateKanjiString)
-                .Replace("#司法書士名簿自宅住所#", judicialScriveners.Address)
+                .Replace("#司法書士名簿自宅住所#", WebUtility.HtmlEncode(judicialScriveners.Address))
                 .Replace("#必要事項電話番号#", renewal.TelephoneNumber.Code)
-                .Replace("#必要事項事務所名称#", renewal.OfficeName.Code)
+                .Replace("#必要事項事務所名称#", WebUtility.HtmlEncode(renewal.OfficeName.Code))
                 .Replace("#必要事項メールアドレス#", renewal.EmailAddress.Code)
                 .Replace("#必要事項連絡項目#", renewal.RenewContactTypeGetDisplayName())
-                .Replace("#必要事項連絡内容#", renewal.RenewContactDescription.Code);
+                .Replace("#必要事項連絡内容#", WebUtility.HtmlEncode(renewal.RenewContactDescription.Code));
         }
 
 

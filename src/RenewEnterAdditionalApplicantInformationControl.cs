@@ -85,9 +85,8 @@ namespace CertificateManagementTool
             if (this.cbContactTypeSelection.SelectedIndex != (int)RenewRequiredInfo.RenewContactTypeEnum.None)
             {
                 // This runs after the TextChanged handler, so the stored description wins. An
-                // empty note was saved as OmitSymbol, so on a return visit that symbol shows in
-                // the box.
-                this.tbContactDescription.Text = wizard.RenewRequiredInfo.RenewContactDescription.Code;
+                // empty note was saved as OmitSymbol, so that symbol shows as an empty box.
+                this.tbContactDescription.Text = wizard.RenewRequiredInfo.RenewContactDescription.Code == Properties.Resources.OmitSymbol ? string.Empty : wizard.RenewRequiredInfo.RenewContactDescription.Code;
             }
         }
 

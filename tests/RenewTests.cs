@@ -57,6 +57,33 @@ namespace CertificateManagementTool.Tests
         }
 
         [Fact]
+        public void RenewWizardWithdrawsTheConsentWhenEitherDocumentIsDeclinedAgain()
+        {
+            var path = Certificates.Issue(Applicants.ViewReferNo, Applicants.ViewPin);
+            using (var driver = new WizardDriver(new FormRenewProcedureWizard()))
+            {
+                driver.Next();
+                driver.Type("tbCertificateOpenPath", path);
+                driver.Next();
+                var consent = driver.Get<CheckBox>("cbApplyService");
+                foreach (var document in new[] { "btnShowAgreement", "btnShowPrivacyPolicy" })
+                {
+                    driver.Answer = DialogResult.Yes;
+                    driver.Click("btnShowAgreement");
+                    driver.Click("btnShowPrivacyPolicy");
+                    driver.Check("cbApplyService");
+                    Assert.True(driver.Get<Button>("btnNext").Enabled);
+                    driver.Answer = DialogResult.No;
+                    driver.Click(document);
+
+                    Assert.False(consent.Checked);
+                    Assert.False(driver.Get<Button>("btnNext").Enabled);
+                }
+                driver.Answer = DialogResult.Yes;
+            }
+        }
+
+        [Fact]
         public void RenewWizardRejectsAMismatchedMailAndShowsTheServersAnswerToAWrongCode()
         {
             var path = Certificates.Issue(Applicants.ViewReferNo, Applicants.ViewPin);

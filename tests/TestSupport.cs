@@ -9,7 +9,8 @@ namespace CertificateManagementTool.Tests
 {
     /// <summary>
     /// Drives a wizard form as a user would: shows it, types into its controls by name, clicks its
-    /// buttons, and answers Yes to every dialog it opens, keeping the texts of its message boxes.
+    /// buttons, and answers every dialog it opens (Yes unless told otherwise), keeping the texts of its
+    /// message boxes.
     /// </summary>
     internal sealed class WizardDriver : IDisposable
     {
@@ -20,6 +21,7 @@ namespace CertificateManagementTool.Tests
         public Form Form { get; }
         public List<string> Messages { get; } = new List<string>();
         public List<Type> Dialogs { get; } = new List<Type>();
+        public DialogResult Answer { get; set; } = DialogResult.Yes;
 
         public WizardDriver(Form form)
         {
@@ -33,7 +35,7 @@ namespace CertificateManagementTool.Tests
                     {
                         Messages.Add((string)MessageText.GetValue(dialog));
                     }
-                    dialog.DialogResult = DialogResult.Yes;
+                    dialog.DialogResult = Answer;
                 }
             };
             timer.Start();
