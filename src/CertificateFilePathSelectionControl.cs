@@ -29,7 +29,7 @@ namespace CertificateManagementTool
             saveCertificateFileDialog.OverwritePrompt = false;
 
             // search default certificate file path
-            if (System.IO.Directory.Exists(tbCertificateSavePath.Text))
+            if (new RenrevoFilePath(tbCertificateSavePath.Text).DirectoryExist())
             {
                 // set default saveFilePath
                 saveCertificateFileDialog.InitialDirectory = System.IO.Path.GetDirectoryName(tbCertificateSavePath.Text);

@@ -56,6 +56,7 @@ namespace CertificateManagementTool
             }
 
             TransitionPreviousTabPage( );
+            PostPageTransitionProcessing( );
         }
 
         private void btnNext_Click( object sender, EventArgs e)

@@ -163,11 +163,12 @@ namespace CertificateManagementTool
                 string headerString = Uri.UnescapeDataString(webResponse.Headers["Content-Disposition"] ?? string.Empty);
                 if (!String.IsNullOrEmpty(headerString))
                 {
-                    // When "filename*=" is absent, IndexOf gives -1 and the substring starts at
-                    // index 9 of the header. Any charset prefix of the extended form stays in the
-                    // name.
-                    this.defaultDownloadFileName = headerString
-                        .Substring(headerString.IndexOf("filename*=") + 10)
+                    // When "filename*=" is absent, the plain "filename=" is read. Any charset
+                    // prefix of the extended form stays in the name.
+                    int extendedIndex = headerString.IndexOf("filename*=");
+                    this.defaultDownloadFileName = (extendedIndex < 0
+                        ? headerString.Substring(headerString.IndexOf("filename=") + 9)
+                        : headerString.Substring(extendedIndex + 10))
                         .Replace("\"", "");
                 }
         }

@@ -122,8 +122,8 @@ namespace CertificateManagementTool
                 // partial file on disk. The streams are closed only on the success path.
                 FileStream dlFileStream = new FileStream(saveFilePath.Code, FileMode.Create);
 
-                // ContentLength is -1 when the server sends none; the loop condition then ends
-                // after the first chunk, and a zero length makes the progress division throw.
+                // ContentLength is -1 when the server sends none; the loop then reads to the end
+                // of the stream and reports no progress until the end.
                 int contentLength = (int)webResponse.ContentLength;
                 int readCount = 0;
 
@@ -146,12 +146,12 @@ namespace CertificateManagementTool
                     totalReadCount += readCount;
 
                     // バックグラウンドワーカーへ進捗可否を通知する。
-                    int downloadProgress = (totalReadCount * 100 / contentLength);  // ダウンロード進捗
+                    int downloadProgress = contentLength < 0 ? 0 : (totalReadCount * 100 / contentLength);  // ダウンロード進捗
                     // Progress is a percentage, for example 4096 of 8192 bytes gives 50. The
                     // product totalReadCount * 100 overflows int for files above about 21 MB.
                     backgroundWorker.ReportProgress(downloadProgress, true);             // BackgroundWorkerスレッドに通知
 
-                } while (totalReadCount < contentLength );     // ダウンロードファイルの読み込みのループ
+                } while (contentLength < 0 || totalReadCount < contentLength );     // ダウンロードファイルの読み込みのループ
 
                 resStrm.Close();
                 dlFileStream.Close();

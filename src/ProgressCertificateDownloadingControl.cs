@@ -146,9 +146,9 @@ namespace CertificateManagementTool
             }
 
             // This report comes after the try, so it also runs after an exception. In that case
-            // the progress value stays 0. ReportProgress needs WorkerReportsProgress to be true,
-            // or it throws InvalidOperationException.
-            backgroundWorker.ReportProgress(progressValue, true);
+            // the progress value stays 0 and the state is false. ReportProgress needs
+            // WorkerReportsProgress to be true, or it throws InvalidOperationException.
+            backgroundWorker.ReportProgress(progressValue, e.Result);
         }
 
         /// <summary>

@@ -127,7 +127,8 @@ namespace CertificateManagementTool
                     return false;
                 }
             }
-            return true;
+            // Any other WebException, such as a refused connection or a timeout, is a failure too.
+            return false;
         }
  
         public string GetResponseMessage()

@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.IO;
+using System.Net;
+using System.Threading.Tasks;
 using Xunit;
 using CertificateManagementTool.Properties;
 
@@ -38,6 +41,37 @@ namespace CertificateManagementTool.Tests
             var description = new CertificateDescription(path, Applicants.ViewPin);
             Assert.True(description.Load());
             Assert.Equal(Applicants.ViewUserId, description.BasicInfoUserId);
+        }
+
+        [Fact]
+        public void DownloadSavesTheWholeFileWhenTheServerSendsNoContentLength()
+        {
+            var body = new byte[3 * int.Parse(Resources.CertificateDownloadBufferSize)];
+            new Random(1).NextBytes(body);
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://localhost:50081/");
+            listener.Start();
+            try
+            {
+                var serving = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    context.Response.SendChunked = true;
+                    context.Response.ContentType = Resources.WebResponseContentTypePkcs12;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                var service = new ObtainCertificateDownloadService { SaveFilePath = new RenrevoFilePath(Certificates.NewPath()) };
+                Assert.True(service.CreateWebResponse("http://localhost:50081/", "referno=10000001"));
+                Assert.True(service.DownloadPkcs12RawData(new BackgroundWorker { WorkerReportsProgress = true }));
+                service.CloseWebResponse();
+                Assert.True(serving.Wait(10000));
+                Assert.Equal(body, File.ReadAllBytes(service.SaveFilePath.Code));
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
 
         [Fact]

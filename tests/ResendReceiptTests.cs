@@ -35,6 +35,13 @@ namespace CertificateManagementTool.Tests
             }
         }
 
+        [Fact]
+        public void ReceiptPostThatReachesNoServerIsReportedAsFailed()
+        {
+            var receipt = new ReceiptData(new CertificateDescription());
+            Assert.False(receipt.CreateWebResponse("http://localhost:1/", "sendFile=x"));
+        }
+
         private static WizardDriver Resend(string path, string receiptPin)
         {
             var driver = new WizardDriver(new FormResendReceiptWizard());
