@@ -500,15 +500,15 @@ namespace CertificateManagementTool
         /// <returns></returns>
         private string GetLatestVersion()
         {
-            string hiosUrl = Resources.UrlRenrevoLatestVersion_Release;
-            string massage = string.Empty;
+            string latestVersionUrl = Resources.UrlRenrevoLatestVersion_Release;
+            string latestVersion = string.Empty;
             using (WebClient wc = new WebClient())
             {
                 try
                 {
                     //HTTP接続クラス生成
                     HttpWebRequest req = (HttpWebRequest)WebRequest.Create(
-                    hiosUrl);
+                    latestVersionUrl);
                     //機器のインターネットオプションのプロキシ情報を取得
                     WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
                     //インターネットオプションに設定されている認証情報で認証を試みる
@@ -519,10 +519,10 @@ namespace CertificateManagementTool
                     // HTTP status codes. Both are handled by the catch below. The whole response
                     // body becomes the version text.
                     StreamReader reader = new StreamReader(((HttpWebResponse)req.GetResponse()).GetResponseStream());
-                    massage = reader.ReadToEnd();
+                    latestVersion = reader.ReadToEnd();
                     reader.Close();
 
-                    return massage;
+                    return latestVersion;
                 }
                 catch (Exception)
                 {
@@ -531,7 +531,7 @@ namespace CertificateManagementTool
                     RenrevoCommonLib.ShowErrorMessageBox(this, Resources.MessageError_10110_UnableToGetVersionInfo);
                 }
             }
-            return massage;
+            return latestVersion;
         }
 
         /// <summary>
