@@ -467,16 +467,16 @@ namespace CertificateManagementTool
                 RenrevoCommonLib.ShowErrorMessageBox(this, Resources.MessageError_10140_IllegalVersionText);
                 return false;
             }
-            int latestRevision = -1;
-            if (!int.TryParse(versionInfos[2], out latestRevision))
+            int latestBuild = -1;
+            if (!int.TryParse(versionInfos[2], out latestBuild))
             {
                 RenrevoCommonLib.ShowErrorMessageBox(this, Resources.MessageError_10150_IllegalVersionText);
                 return false;
             }
-            int latestBuild = -1;
+            int latestRevision = -1;
             // int.TryParse accepts leading and trailing whitespace, so a line break after the last
             // field in the server text still parses.
-            if (!int.TryParse(versionInfos[3], out latestBuild))
+            if (!int.TryParse(versionInfos[3], out latestRevision))
             {
                 RenrevoCommonLib.ShowErrorMessageBox(this, Resources.MessageError_10160_IllegalVersionText);
                 return false;
@@ -486,8 +486,8 @@ namespace CertificateManagementTool
             Version currentVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             if (currentVersion.Major != latestMajor) { return currentVersion.Major < latestMajor; }
             if (currentVersion.Minor != latestMinor) { return currentVersion.Minor < latestMinor; }
-            if (currentVersion.Build != latestRevision) { return currentVersion.Build < latestRevision; }
-            if (currentVersion.Revision < latestBuild) { return true; }
+            if (currentVersion.Build != latestBuild) { return currentVersion.Build < latestBuild; }
+            if (currentVersion.Revision < latestRevision) { return true; }
 
             // Equal versions, and a local version newer than the server's, both end here, so no
             // notice is shown.
