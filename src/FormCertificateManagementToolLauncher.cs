@@ -77,7 +77,7 @@ namespace CertificateManagementTool
         private void FormCertificateManagementToolLauncher_KeyPress(object sender, KeyPressEventArgs e)
         {
             //ESCキーが押されたら処理を行わずウィンドウを閉じる
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 // Closing the launcher this way runs the same path as the close button.
                 this.Close();
