@@ -23,11 +23,11 @@ namespace CertificateManagementTool {
         /// the contents of this method with the code editor.
         /// </summary>
         private void InitializeComponent() {
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiBasicFunctionManual = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiOptionFunctionManual = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiReceiptPdf = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiServiceHomePage = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiToolVersion = new System.Windows.Forms.ToolStripMenuItem();
             this.tbFunctionDescription = new System.Windows.Forms.TextBox();
             this.pbObtaionCertificate = new System.Windows.Forms.PictureBox();
             this.pbTitleCertificateManageTool = new System.Windows.Forms.PictureBox();
@@ -53,35 +53,35 @@ namespace CertificateManagementTool {
             ((System.ComponentModel.ISupportInitialize)(this.pbCloseButton)).BeginInit();
             this.SuspendLayout();
             // 
-            // toolStripMenuItem2
+            // tsmiBasicFunctionManual
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(304, 22);
-            this.toolStripMenuItem2.Text = "基本機能マニュアル（PDF）";
+            this.tsmiBasicFunctionManual.Name = "tsmiBasicFunctionManual";
+            this.tsmiBasicFunctionManual.Size = new System.Drawing.Size(304, 22);
+            this.tsmiBasicFunctionManual.Text = "基本機能マニュアル（PDF）";
             // 
-            // toolStripMenuItem3
+            // tsmiOptionFunctionManual
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(304, 22);
-            this.toolStripMenuItem3.Text = "オプション機能マニュアル（PDF）";
+            this.tsmiOptionFunctionManual.Name = "tsmiOptionFunctionManual";
+            this.tsmiOptionFunctionManual.Size = new System.Drawing.Size(304, 22);
+            this.tsmiOptionFunctionManual.Text = "オプション機能マニュアル（PDF）";
             // 
-            // toolStripMenuItem4
+            // tsmiReceiptPdf
             // 
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(304, 22);
-            this.toolStripMenuItem4.Text = "受領書（PDF）";
+            this.tsmiReceiptPdf.Name = "tsmiReceiptPdf";
+            this.tsmiReceiptPdf.Size = new System.Drawing.Size(304, 22);
+            this.tsmiReceiptPdf.Text = "受領書（PDF）";
             // 
-            // toolStripMenuItem5
+            // tsmiServiceHomePage
             // 
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.Size = new System.Drawing.Size(304, 22);
-            this.toolStripMenuItem5.Text = "司法書士電子証明書サービスホームページ";
+            this.tsmiServiceHomePage.Name = "tsmiServiceHomePage";
+            this.tsmiServiceHomePage.Size = new System.Drawing.Size(304, 22);
+            this.tsmiServiceHomePage.Text = "司法書士電子証明書サービスホームページ";
             // 
-            // toolStripMenuItem6
+            // tsmiToolVersion
             // 
-            this.toolStripMenuItem6.Name = "toolStripMenuItem6";
-            this.toolStripMenuItem6.Size = new System.Drawing.Size(304, 22);
-            this.toolStripMenuItem6.Text = "ツールのバージョン";
+            this.tsmiToolVersion.Name = "tsmiToolVersion";
+            this.tsmiToolVersion.Size = new System.Drawing.Size(304, 22);
+            this.tsmiToolVersion.Text = "ツールのバージョン";
             // 
             // tbFunctionDescription
             // 
@@ -277,15 +277,15 @@ namespace CertificateManagementTool {
 
         private System.ComponentModel.IContainer components;
         
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
+        private System.Windows.Forms.ToolStripMenuItem tsmiToolVersion;
         
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
+        private System.Windows.Forms.ToolStripMenuItem tsmiServiceHomePage;
         
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem tsmiReceiptPdf;
         
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem tsmiOptionFunctionManual;
         
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem tsmiBasicFunctionManual;
 
         private System.Windows.Forms.TextBox tbFunctionDescription;
 
