@@ -263,13 +263,13 @@ namespace CertificateManagementTool
             string certFileTmp = string.Format( "{0}{1}", Path.GetTempPath(), certFileName );
 
             // コマンド実行文を作成
-            string executeCommand1 = string.Format(
+            string extractPemCommand = string.Format(
                 "\"\"{0}\\openssl\" pkcs12 -in \"{1}\" -passin pass:{2} -out \"{3}\" -nodes\"", 
                 workDir, certificateFilePath, pinCodeCurrent, pemFileFullName );
             // cmd /c strips the outermost pair of quotes when the line starts with one, so each
             // command is wrapped in an extra pair; the inner quotes around the tool path and file
             // paths then survive and allow spaces in them.
-            string executeCommand2 = string.Format(
+            string exportPkcs12Command = string.Format(
                 "\"\"{0}\\openssl\" pkcs12 -export -in \"{1}\" -out \"{2}\" -passout pass:{3}\"", 
                 workDir, pemFileFullName, certFileTmp, pinCodeNew );
 
@@ -280,13 +280,13 @@ namespace CertificateManagementTool
             string stdOut, stdErr;
 
             // コマンド実行
-            if( !ExecBatProcess( executeCommand1, out stdOut, out stdErr ) )
+            if( !ExecBatProcess( extractPemCommand, out stdOut, out stdErr ) )
             {
                 // Any return from here up to the PEM deletion leaves the original certificate
                 // unchanged.
                 return false;
             }
-            if( !ExecBatProcess( executeCommand2, out stdOut, out stdErr ) )
+            if( !ExecBatProcess( exportPkcs12Command, out stdOut, out stdErr ) )
             {
                 // The PEM holds the private key unencrypted, so it is not left behind.
                 DeleteFile( pemFileFullName );
