@@ -340,10 +340,9 @@ namespace CertificateManagementTool
             {
                 // コマンドプロセス起動設定
                 string cmdFilePath = System.Environment.GetEnvironmentVariable( "ComSpec" );
-                Process process = new Process();
                 // ComSpec holds the command interpreter path; /c runs the command string and then
                 // exits, so WaitForExit returns once the tool finishes.
-                process = Process.Start(
+                Process process = Process.Start(
                     new ProcessStartInfo( cmdFilePath, "/c " + executeCommand )
                     {
                         CreateNoWindow = true,
