@@ -200,11 +200,11 @@ namespace CertificateManagementTool
 
         private void SetWizardCaptionString( )
         {
-            string section1 = Properties.Resources.CaptionBodyViewCertificateDescription;
+            string captionBody = Properties.Resources.CaptionBodyViewCertificateDescription;
             // For example, index 0 of two pages passes "1" and "2" to the caption format.
-            string section2 = string.Format( Properties.Resources.StringFormatCaptionSuffix, ( activeTabPageNumber + 1).ToString( ), this.tabPageList.Count.ToString( ));
-            string wizardText = string.Format( "{0} {1}", section1, section2);
-            this.Text = wizardText;
+            string captionSuffix = string.Format( Properties.Resources.StringFormatCaptionSuffix, ( activeTabPageNumber + 1).ToString( ), this.tabPageList.Count.ToString( ));
+            string caption = string.Format( "{0} {1}", captionBody, captionSuffix);
+            this.Text = caption;
         }
         # endregion
 
