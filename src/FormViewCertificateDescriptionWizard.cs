@@ -79,7 +79,7 @@ namespace CertificateManagementTool
             string messageBoxCaption = Properties.Resources.CaptionViewCertificateDescriptionCancelMessegeBox;
             // This runs for every close. Because btnCancel is the CancelButton, Esc also reaches
             // this prompt, and No keeps the form open.
-            if( MessageBox.Show( this as IWin32Window, messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            if( MessageBox.Show( this, messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 e.Cancel = true;
             }
