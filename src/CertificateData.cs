@@ -172,7 +172,6 @@ namespace CertificateManagementTool
                 var stream = webResponse.GetResponseStream();
 
                 var readSize = 1000; //読み込みサイズ
-                var totalSize = 0; //総データサイズ
 
                 // FileMode.Create overwrites an existing file at SaveFilePath.
                 var fs = new FileStream(SaveFilePath, FileMode.Create);
@@ -190,7 +189,6 @@ namespace CertificateManagementTool
 
                     // Only size bytes are written, so a short final read adds no zero padding.
                     fs.Write(rawData, 0, size);
-                    totalSize += size;
                 }
                 stream.Close();
                 fs.Close();
@@ -227,8 +225,6 @@ namespace CertificateManagementTool
             catch (Exception ex)
             {
                 LogHelper.LogWithEnv("ダウンロードできない場合のサーバーレスポンスのエラーメッセージを取得する。(不明なエラー )", ex);
-
-                var responseMsg = ex.Message;
 
                 // Failures are logged and turned into an empty string, unlike RenrevoWebAccessService,
                 // which rethrows.
