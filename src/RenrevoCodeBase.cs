@@ -83,7 +83,7 @@ namespace CertificateManagementTool
         /// <returns>信設マーク取消情報のstring型のURLエンコードをした値</returns>
         private string RenrevoUrlEncode(string code)
         {
-            var sb = string.Empty;
+            var encoded = string.Empty;
             // Spaces become '+' and are then dropped along with '_' and '-', so those characters
             // vanish from the output.
             foreach (var c in code.Replace(' ', '+').ToCharArray())
@@ -95,9 +95,9 @@ namespace CertificateManagementTool
                 var cNum = Convert.ToInt32(c);
                 // Every other character becomes %XX of its code, e.g. "A1" becomes "%41%31".
                 var cHex = string.Format("%{0:X2}", cNum);
-                sb += cHex;
+                encoded += cHex;
             }
-            return sb;
+            return encoded;
         }
 
         /// <summary>
