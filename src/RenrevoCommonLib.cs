@@ -65,12 +65,12 @@ namespace CertificateManagementTool
             // 1 byte gives 8/6=1, plus 1 for the remainder makes 2, then 2 padding gives "xx==". 2
             // bytes give 3+1 and "xxx=". 3 bytes give exactly 4 with no padding.
             int resultLen = (source.Length * 8) / 6;
-            int n64 = 0;
+            int paddingLength = 0;
             if ((source.Length * 8) % 6 > 0)
             {
                 resultLen++;
-                n64 = 4 - (resultLen % 4);
-                resultLen += n64;
+                paddingLength = 4 - (resultLen % 4);
+                resultLen += paddingLength;
             }
 
             char[] result = new char[resultLen];
@@ -89,18 +89,18 @@ namespace CertificateManagementTool
                     sft = (c + 1) * 2;
 
                     result[j++] = Codes[
-                        (int)((rmn | source[i] >> sft) & 0x3F)];
+                        (rmn | source[i] >> sft) & 0x3F];
                     rmn = (byte)((source[i] << (6 - sft)) & 0x3F);
                 }
                 // This flushes the bits left over after the group: 2, 4 or 6 bits, shifted into
                 // 6-bit position.
-                result[j++] = Codes[(int)rmn];
+                result[j++] = Codes[rmn];
             }
 
             // '='を追加してJava byte64 encodeにあわせる
-            if (n64 > 0)
+            if (paddingLength > 0)
             {
-                for (int k = resultLen - n64; k < resultLen; k++)
+                for (int k = resultLen - paddingLength; k < resultLen; k++)
                 {
                     result[k] = '=';
                 }
