@@ -505,18 +505,18 @@ namespace CertificateManagementTool
             int destCount = 0;
             while( totalCount < source.Length )
             {
-                carry = (byte)0;
+                carry = 0;
                 for( int j = 0; j < 3 && totalCount < source.Length; j++ , totalCount++ )
                 {
                     // For j=0,1,2 the shift i is 2, 4, 6. The bits left over from each byte carry
                     // into the next 6-bit character.
                     i = (j+1)*2;
-                    values[destCount++] = EncTbl[ (carry | (((int)source[totalCount] >> i)) & 63 )];
-                    carry = (byte)(((int)source[totalCount] << (6-i)) & 63);
+                    values[destCount++] = EncTbl[ (carry | (source[totalCount] >> i) & 63 )];
+                    carry = (byte)((source[totalCount] << (6-i)) & 63);
                 }
                 // Emits the last partial character of the group. For a full group of 3 bytes this
                 // is the final 6 bits.
-                values[destCount++] = EncTbl[ (int)carry ];
+                values[destCount++] = EncTbl[ carry ];
  
             }
  
