@@ -29,8 +29,8 @@ namespace CertificateManagementTool
         private void InitializeComponent()
         {
             this.lblClickNext = new System.Windows.Forms.Label();
-            this.lblConfirmCertificateInformation = new System.Windows.Forms.Label();
-            this.lblConfirmCertificateDescription = new System.Windows.Forms.Label();
+            this.lblPinCodeChanged = new System.Windows.Forms.Label();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // lblClickNext
@@ -42,32 +42,32 @@ namespace CertificateManagementTool
             this.lblClickNext.TabIndex = 35;
             this.lblClickNext.Text = "[完了]をクリックして、PINコードの変更を終了してください。\r\n";
             // 
-            // lblConfirmCertificateInformation
+            // lblPinCodeChanged
             // 
-            this.lblConfirmCertificateInformation.AutoSize = true;
-            this.lblConfirmCertificateInformation.Location = new System.Drawing.Point( 45, 69 );
-            this.lblConfirmCertificateInformation.Name = "lblConfirmCertificateInformation";
-            this.lblConfirmCertificateInformation.Size = new System.Drawing.Size( 197, 12 );
-            this.lblConfirmCertificateInformation.TabIndex = 34;
-            this.lblConfirmCertificateInformation.Text = "電子証明書のPINコードを変更しました。";
+            this.lblPinCodeChanged.AutoSize = true;
+            this.lblPinCodeChanged.Location = new System.Drawing.Point( 45, 69 );
+            this.lblPinCodeChanged.Name = "lblPinCodeChanged";
+            this.lblPinCodeChanged.Size = new System.Drawing.Size( 197, 12 );
+            this.lblPinCodeChanged.TabIndex = 34;
+            this.lblPinCodeChanged.Text = "電子証明書のPINコードを変更しました。";
             // 
-            // lblConfirmCertificateDescription
+            // lblTitle
             // 
-            this.lblConfirmCertificateDescription.AutoSize = true;
-            this.lblConfirmCertificateDescription.Font = new System.Drawing.Font( "MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (byte)( 128 ) ) );
-            this.lblConfirmCertificateDescription.Location = new System.Drawing.Point( 19, 17 );
-            this.lblConfirmCertificateDescription.Name = "lblConfirmCertificateDescription";
-            this.lblConfirmCertificateDescription.Size = new System.Drawing.Size( 255, 16 );
-            this.lblConfirmCertificateDescription.TabIndex = 33;
-            this.lblConfirmCertificateDescription.Text = "電子証明書のPINコード変更の完了";
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font( "MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (byte)( 128 ) ) );
+            this.lblTitle.Location = new System.Drawing.Point( 19, 17 );
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size( 255, 16 );
+            this.lblTitle.TabIndex = 33;
+            this.lblTitle.Text = "電子証明書のPINコード変更の完了";
             // 
             // CompleteChangePinCodeControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF( 6F, 12F );
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add( this.lblClickNext );
-            this.Controls.Add( this.lblConfirmCertificateInformation );
-            this.Controls.Add( this.lblConfirmCertificateDescription );
+            this.Controls.Add( this.lblPinCodeChanged );
+            this.Controls.Add( this.lblTitle );
             this.Name = "CompleteChangePinCodeControl";
             this.Size = new System.Drawing.Size( 680, 400 );
             this.Load += new System.EventHandler( this.CompleteChangePinCodeControl_Load );
@@ -78,7 +78,7 @@ namespace CertificateManagementTool
         #endregion
 
         private System.Windows.Forms.Label lblClickNext;
-        private System.Windows.Forms.Label lblConfirmCertificateInformation;
-        private System.Windows.Forms.Label lblConfirmCertificateDescription;
+        private System.Windows.Forms.Label lblPinCodeChanged;
+        private System.Windows.Forms.Label lblTitle;
     }
 }
