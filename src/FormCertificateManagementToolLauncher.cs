@@ -115,11 +115,11 @@ namespace CertificateManagementTool
         /// <param name="e"></param>
         private void pbObtaionCertificate_Click(object sender, EventArgs e)
         {
-            FormObtainCertificateWizard wizardFlow = new FormObtainCertificateWizard();
+            FormObtainCertificateWizard obtainCertificateWizard = new FormObtainCertificateWizard();
             // ShowDialog makes the wizard modal with this form as owner. A form shown with
             // ShowDialog is not disposed when it closes, so Dispose must be called afterwards.
-            wizardFlow.ShowDialog(this);
-            wizardFlow.Dispose();
+            obtainCertificateWizard.ShowDialog(this);
+            obtainCertificateWizard.Dispose();
         }
 
         /// <summary>
