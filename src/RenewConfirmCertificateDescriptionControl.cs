@@ -271,11 +271,11 @@ namespace CertificateManagementTool
             }
             // 基本情報のチェックボックスがすべて入っているかを判定する
             // 基本情報
-            bool isBasicInfoUserIdChecked = (bool)this.BasicCerificateInfoGridView["colBasicCheck", 1].Value;
+            bool isBasicInfoNameRomajiChecked = (bool)this.BasicCerificateInfoGridView["colBasicCheck", 1].Value;
             // 拡張情報
             bool isExtensionInfoNameKanjiChecked = (bool)this.ExtensionCertificateInfoGridView["colExtensionCheck", 0].Value;
-            bool isExtensionInfoDiPositionDistinguishMarkChecked = (bool)this.ExtensionCertificateInfoGridView["colExtensionCheck", 1].Value;
-            return isBasicInfoUserIdChecked && isExtensionInfoNameKanjiChecked && isExtensionInfoDiPositionDistinguishMarkChecked;
+            bool isExtensionInfoCertificationNumberChecked = (bool)this.ExtensionCertificateInfoGridView["colExtensionCheck", 1].Value;
+            return isBasicInfoNameRomajiChecked && isExtensionInfoNameKanjiChecked && isExtensionInfoCertificationNumberChecked;
         }
         #endregion --- Private ---
 
