@@ -52,7 +52,7 @@ namespace CertificateManagementTool
 		/// </summary>
 		/// <param name="sender">送信元オブジェクト</param>
 		/// <param name="e">イベント引数</param>
-		private void dataGridViewJuddicalScrivenerDescription_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+		private void dataGridViewJudicialScrivenerDescription_CurrentCellDirtyStateChanged(object sender, EventArgs e)
 		{
 			// チェック欄が編集状態になった時に、確定します。
 			if (dataGridViewJudicialScrivenerDescription.CurrentCellAddress.X == colCheck.Index && dataGridViewJudicialScrivenerDescription.IsCurrentCellDirty)
@@ -68,14 +68,12 @@ namespace CertificateManagementTool
 		/// </summary>
 		/// <param name="sender">送信元オブジェクト</param>
 		/// <param name="e">イベント引数</param>
-		private void dataGridViewJuddicalScrivenerDescription_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+		private void dataGridViewJudicialScrivenerDescription_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
 			// Changes to the name and value columns, and changes made before wizard is set, must
 			// not touch the wizard buttons.
-			int chechColumnIndex = (int)colCheck.Index;
-
 			// チェック欄以外の変更であれば、以降の処理はスルー
-			if (wizard == null || e.ColumnIndex != chechColumnIndex)
+			if (wizard == null || e.ColumnIndex != colCheck.Index)
 			{
 				return;
 			}
@@ -291,8 +289,8 @@ namespace CertificateManagementTool
 			this.dataGridViewJudicialScrivenerDescription.ScrollBars = ScrollBars.Horizontal;
 			this.dataGridViewJudicialScrivenerDescription.Size = new Size(607, 148);
 			this.dataGridViewJudicialScrivenerDescription.TabIndex = 29;
-			this.dataGridViewJudicialScrivenerDescription.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridViewJuddicalScrivenerDescription_CellValueChanged);
-			this.dataGridViewJudicialScrivenerDescription.CurrentCellDirtyStateChanged += new EventHandler(this.dataGridViewJuddicalScrivenerDescription_CurrentCellDirtyStateChanged);
+			this.dataGridViewJudicialScrivenerDescription.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridViewJudicialScrivenerDescription_CellValueChanged);
+			this.dataGridViewJudicialScrivenerDescription.CurrentCellDirtyStateChanged += new EventHandler(this.dataGridViewJudicialScrivenerDescription_CurrentCellDirtyStateChanged);
 			// 
 			// colCheck
 			// 
