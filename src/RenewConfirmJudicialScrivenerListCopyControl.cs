@@ -17,7 +17,7 @@ namespace CertificateManagementTool
 		private DataGridView dataGridViewJudicialScrivenerDescription;
 		private Label label2;
 		private Label label1;
-		private Label lblConfirmContractAgreement;
+		private Label lblTitle;
 		private Label lblIssueDateTitle;
 		private DataGridViewCheckBoxColumn colCheck;
 		private DataGridViewTextBoxColumn colName;
@@ -250,7 +250,7 @@ namespace CertificateManagementTool
 			this.colValue = new DataGridViewTextBoxColumn();
 			this.label2 = new Label();
 			this.label1 = new Label();
-			this.lblConfirmContractAgreement = new Label();
+			this.lblTitle = new Label();
 			this.lblIssueDateTitle = new Label();
 			this.tbNotes = new TextBox();
 			this.lblIssueDateValue = new Label();
@@ -332,15 +332,15 @@ namespace CertificateManagementTool
 			this.label1.TabIndex = 27;
 			this.label1.Text = "「司法書士名簿の写し」をご確認ください。内容に誤りがなければチェックボックスにチェックを入れ、[次へ]をクリックしてください。";
 			// 
-			// lblConfirmContractAgreement
+			// lblTitle
 			// 
-			this.lblConfirmContractAgreement.AutoSize = true;
-			this.lblConfirmContractAgreement.Font = new Font("MS UI Gothic", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
-			this.lblConfirmContractAgreement.Location = new Point(18, 15);
-			this.lblConfirmContractAgreement.Name = "lblConfirmContractAgreement";
-			this.lblConfirmContractAgreement.Size = new Size(305, 16);
-			this.lblConfirmContractAgreement.TabIndex = 26;
-			this.lblConfirmContractAgreement.Text = "【申込内容①】司法書士名簿の写しの確認";
+			this.lblTitle.AutoSize = true;
+			this.lblTitle.Font = new Font("MS UI Gothic", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+			this.lblTitle.Location = new Point(18, 15);
+			this.lblTitle.Name = "lblTitle";
+			this.lblTitle.Size = new Size(305, 16);
+			this.lblTitle.TabIndex = 26;
+			this.lblTitle.Text = "【申込内容①】司法書士名簿の写しの確認";
 			// 
 			// lblIssueDateTitle
 			// 
@@ -421,7 +421,7 @@ namespace CertificateManagementTool
 			this.Controls.Add(this.dataGridViewJudicialScrivenerDescription);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.lblConfirmContractAgreement);
+			this.Controls.Add(this.lblTitle);
 			this.Controls.Add(this.pictureBox1);
 			this.Name = "RenewConfirmJudicialScrivenerListCopyControl";
 			this.Size = new Size(680, 400);

@@ -679,7 +679,7 @@ namespace CertificateManagementTool
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.lblConfirmContractAgreement = new System.Windows.Forms.Label();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.cbVisiblePinCode = new System.Windows.Forms.CheckBox();
             this.tbPinCode = new System.Windows.Forms.TextBox();
             this.lblPinCode = new System.Windows.Forms.Label();
@@ -699,15 +699,15 @@ namespace CertificateManagementTool
             this.label1.TabIndex = 22;
             this.label1.Text = "継続利用申込内容に間違いがないかご確認ください。";
             // 
-            // lblConfirmContractAgreement
+            // lblTitle
             // 
-            this.lblConfirmContractAgreement.AutoSize = true;
-            this.lblConfirmContractAgreement.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblConfirmContractAgreement.Location = new System.Drawing.Point(13, 15);
-            this.lblConfirmContractAgreement.Name = "lblConfirmContractAgreement";
-            this.lblConfirmContractAgreement.Size = new System.Drawing.Size(124, 16);
-            this.lblConfirmContractAgreement.TabIndex = 21;
-            this.lblConfirmContractAgreement.Text = "申込内容の確認";
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblTitle.Location = new System.Drawing.Point(13, 15);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(124, 16);
+            this.lblTitle.TabIndex = 21;
+            this.lblTitle.Text = "申込内容の確認";
             // 
             // cbVisiblePinCode
             // 
@@ -798,7 +798,7 @@ namespace CertificateManagementTool
             this.Controls.Add(this.lblEnterPinCode);
             this.Controls.Add(this.lblSendCertificateStatement);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.lblConfirmContractAgreement);
+            this.Controls.Add(this.lblTitle);
             this.Name = "RenewConfirmToApplyRenewProcedureControl";
             this.Size = new System.Drawing.Size(680, 400);
             this.Load += new System.EventHandler(this.RenewConfirmToApplyRenewProcedureControl_Load);
@@ -808,7 +808,7 @@ namespace CertificateManagementTool
 
         #endregion
         private Label label1;
-        private Label lblConfirmContractAgreement;
+        private Label lblTitle;
         private CheckBox cbVisiblePinCode;
         private TextBox tbPinCode;
         private Label lblPinCode;

@@ -285,7 +285,7 @@ namespace CertificateManagementTool
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.lblConfirmContractAgreement = new System.Windows.Forms.Label();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.cbContactTypeSelection = new System.Windows.Forms.ComboBox();
             this.lblContactType = new System.Windows.Forms.Label();
             this.tbContactDescription = new System.Windows.Forms.TextBox();
@@ -319,15 +319,15 @@ namespace CertificateManagementTool
             this.label1.TabIndex = 20;
             this.label1.Text = "下記の項目を入力し、[次へ]をクリックしてください。";
             // 
-            // lblConfirmContractAgreement
+            // lblTitle
             // 
-            this.lblConfirmContractAgreement.AutoSize = true;
-            this.lblConfirmContractAgreement.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblConfirmContractAgreement.Location = new System.Drawing.Point(14, 13);
-            this.lblConfirmContractAgreement.Name = "lblConfirmContractAgreement";
-            this.lblConfirmContractAgreement.Size = new System.Drawing.Size(227, 16);
-            this.lblConfirmContractAgreement.TabIndex = 10;
-            this.lblConfirmContractAgreement.Text = "【申込内容③】必要事項の入力";
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblTitle.Location = new System.Drawing.Point(14, 13);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(227, 16);
+            this.lblTitle.TabIndex = 10;
+            this.lblTitle.Text = "【申込内容③】必要事項の入力";
             // 
             // cbContactTypeSelection
             // 
@@ -550,7 +550,7 @@ namespace CertificateManagementTool
             this.Controls.Add(this.label1);
             this.Controls.Add(this.lblTelephoneNumber);
             this.Controls.Add(this.lblOfficeName);
-            this.Controls.Add(this.lblConfirmContractAgreement);
+            this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.tbAreaCode);
             this.Controls.Add(this.tbLocalAreaNumber);
             this.Controls.Add(this.label5);
@@ -569,7 +569,7 @@ namespace CertificateManagementTool
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label lblConfirmContractAgreement;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.ComboBox cbContactTypeSelection;
         private System.Windows.Forms.Label lblContactType;
         private System.Windows.Forms.TextBox tbContactDescription;
