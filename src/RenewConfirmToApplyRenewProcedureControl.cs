@@ -101,10 +101,6 @@ namespace CertificateManagementTool
                 // ボタンの使用有無を変更
                 wizard.SetWizardButtonVisibility(true, true, true, true, true, true, true);
             }
-
-            // スクロール具合、スクロールできる範囲
-            int ScrollPosition = this.RenewApplyDescriptionWebBrowser.Document.Body.ScrollTop;
-            int ScollRange = this.RenewApplyDescriptionWebBrowser.Document.Body.ScrollRectangle.Height;
         }
         #endregion
 
@@ -532,7 +528,6 @@ namespace CertificateManagementTool
 
                 // 受領書継続利用申込の送信データに不正な文字が含まれていた場合
                 // メッセージ 「受領書継続利用申込の送信データに不正な文字が含まれています。」を表示する。
-                int _errorCharaterInAsicii = e.CharUnknown;
                 RenrevoCommonLib.ShowErrorMessageBox(this, Resources.MessageError_12530_InvalidCharactersContainedToSendData);
                 return false;
             }
