@@ -204,9 +204,9 @@ namespace CertificateManagementTool
                                            select item.Element("JobLastNameKanji").Value;
                 this.jobLastNameKanji = jobLastNameKanjiList.Single();
 
-                var JobfirstNameKanjiList = from item in personItemList
+                var jobFirstNameKanjiList = from item in personItemList
                                             select item.Element("JobFirstNameKanji").Value;
-                this.jobFirstNameKanji = JobfirstNameKanjiList.Single();
+                this.jobFirstNameKanji = jobFirstNameKanjiList.Single();
 
                 var jobLastNameKanaList = from item in personItemList
                                           select item.Element("JobLastNameKana").Value;
@@ -285,8 +285,8 @@ namespace CertificateManagementTool
             personElem.Add(jobLastNameKanjiElem);
 
             //職務上名
-            XElement jobFirstNameKanji = new XElement("JobFirstNameKanji", this.JobFirstNameKanji);
-            personElem.Add(jobFirstNameKanji);
+            XElement jobFirstNameKanjiElem = new XElement("JobFirstNameKanji", this.JobFirstNameKanji);
+            personElem.Add(jobFirstNameKanjiElem);
 
             //職務上姓カナ
             XElement jobLastNameKanaElem = new XElement("JobLastNameKana", this.JobLastNameKana);
@@ -379,10 +379,10 @@ namespace CertificateManagementTool
                 descriptionElem.Add(basicInfoElem);
 
                 //ユーザー・アカウントネーム
-                var UserIdElem = new XElement("UserId", certDesc.BasicInfoUserId);
+                var userIdElem = new XElement("UserId", certDesc.BasicInfoUserId);
                 XAttribute userIdAttrName = new XAttribute("name", "ユーザー");
-                UserIdElem.Add(userIdAttrName);
-                basicInfoElem.Add(UserIdElem);
+                userIdElem.Add(userIdAttrName);
+                basicInfoElem.Add(userIdElem);
 
                 //氏名（ローマ字）
                 XElement fullNameRomajiElem = new XElement("FullNameRomaji", certDesc.BasicInfoNameRomaji);
