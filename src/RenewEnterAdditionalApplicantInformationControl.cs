@@ -145,8 +145,7 @@ namespace CertificateManagementTool
             this.wizard.RenewRequiredInfo.TelephoneNumber = telephone;
             // An empty office name is stored as OmitSymbol, so the stored value is never empty.
             // Whitespace-only text is kept as typed.
-            var tmpOfficeName = string.IsNullOrEmpty(this.tbOfficeName.Text) ? Properties.Resources.OmitSymbol : this.tbOfficeName.Text;
-            this.wizard.RenewRequiredInfo.OfficeName = new RenrevoCodeBase(tmpOfficeName);
+            this.wizard.RenewRequiredInfo.OfficeName = new RenrevoCodeBase(string.IsNullOrEmpty(this.tbOfficeName.Text) ? Properties.Resources.OmitSymbol : this.tbOfficeName.Text);
             this.wizard.RenewRequiredInfo.RenewContactType = (RenewRequiredInfo.RenewContactTypeEnum) Enum.ToObject(typeof(RenewRequiredInfo.RenewContactTypeEnum), this.cbContactTypeSelection.SelectedIndex);
             string renewContactDescInfoString = this.tbContactDescription.Text;
             // Only the full Environment.NewLine pair is removed. A lone line feed in pasted text
