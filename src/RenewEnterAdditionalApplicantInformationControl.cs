@@ -246,28 +246,28 @@ namespace CertificateManagementTool
         {
             if (IsTelephoneNumberFilled())
             {
-                // The two calls differ only in the first state argument. Every other button stays
+                // The two calls differ only in the Next enabled argument. Every other button stays
                 // visible and enabled.
                 this.wizard.SetWizardButtonVisibility(
-                    /** Items **/     WizardButton.VISIBLE,
                                       WizardButton.VISIBLE,
+                                      WizardButton.ENABLE,
                                       WizardButton.VISIBLE,
-                    /** States **/    WizardButton.ENABLE,
                                       WizardButton.ENABLE,
+                                      WizardButton.VISIBLE,
                                       WizardButton.ENABLE,
-                                      WizardButton.ENABLE
+                                      WizardButton.VISIBLE
                 );
             }
             else
             {
                 this.wizard.SetWizardButtonVisibility(
-                    /** Items **/     WizardButton.VISIBLE,
                                       WizardButton.VISIBLE,
+                                      WizardButton.ENABLE,
                                       WizardButton.VISIBLE,
-                    /** States **/  WizardButton.DISABLE,
+                                      WizardButton.DISABLE,
+                                     WizardButton.VISIBLE,
                                      WizardButton.ENABLE,
-                                     WizardButton.ENABLE,
-                                     WizardButton.ENABLE
+                                     WizardButton.VISIBLE
                 );
             }
         }

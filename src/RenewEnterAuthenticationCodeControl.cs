@@ -32,13 +32,13 @@ namespace CertificateManagementTool
         public override void Setup()
         {
             this.wizard.SetWizardButtonVisibility(
-                    /** Items **/     WizardButton.VISIBLE,
-                                      WizardButton.HIDE,
                                       WizardButton.VISIBLE,
-                    /** States **/    WizardButton.ENABLE,
+                                      WizardButton.DISABLE,
+                                      WizardButton.VISIBLE,
                                       WizardButton.ENABLE,
+                                      WizardButton.VISIBLE,
                                       WizardButton.ENABLE,
-                                      WizardButton.ENABLE
+                                      WizardButton.VISIBLE
             );
         }
 
@@ -63,13 +63,13 @@ namespace CertificateManagementTool
                 // This puts back the same button layout as Setup, so the user can correct the code
                 // and try again.
                 this.wizard.SetWizardButtonVisibility(
-                    /** Items **/     WizardButton.VISIBLE,
-                                      WizardButton.HIDE,
                                       WizardButton.VISIBLE,
-                    /** States **/ WizardButton.ENABLE,
+                                      WizardButton.DISABLE,
+                                      WizardButton.VISIBLE,
+                                      WizardButton.ENABLE,
+                                        WizardButton.VISIBLE,
                                         WizardButton.ENABLE,
-                                        WizardButton.ENABLE,
-                                        WizardButton.ENABLE
+                                        WizardButton.VISIBLE
                 );
                 return false;
             }
