@@ -17,7 +17,7 @@ namespace CertificateManagementTool
 		private DataGridView dataGridViewJudicialScrivenerDescription;
 		private Label label2;
 		private Label label1;
-		private Label lblConfirmContractAgreement;
+		private Label lblTitle;
 		private Label lblIssueDateTitle;
 		private DataGridViewCheckBoxColumn colCheck;
 		private DataGridViewTextBoxColumn colName;
@@ -52,7 +52,7 @@ namespace CertificateManagementTool
 		/// </summary>
 		/// <param name="sender">送信元オブジェクト</param>
 		/// <param name="e">イベント引数</param>
-		private void dataGridViewJuddicalScrivenerDescription_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+		private void dataGridViewJudicialScrivenerDescription_CurrentCellDirtyStateChanged(object sender, EventArgs e)
 		{
 			// チェック欄が編集状態になった時に、確定します。
 			if (dataGridViewJudicialScrivenerDescription.CurrentCellAddress.X == colCheck.Index && dataGridViewJudicialScrivenerDescription.IsCurrentCellDirty)
@@ -68,14 +68,12 @@ namespace CertificateManagementTool
 		/// </summary>
 		/// <param name="sender">送信元オブジェクト</param>
 		/// <param name="e">イベント引数</param>
-		private void dataGridViewJuddicalScrivenerDescription_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+		private void dataGridViewJudicialScrivenerDescription_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
 			// Changes to the name and value columns, and changes made before wizard is set, must
 			// not touch the wizard buttons.
-			int chechColumnIndex = (int)colCheck.Index;
-
 			// チェック欄以外の変更であれば、以降の処理はスルー
-			if (wizard == null || e.ColumnIndex != chechColumnIndex)
+			if (wizard == null || e.ColumnIndex != colCheck.Index)
 			{
 				return;
 			}
@@ -252,7 +250,7 @@ namespace CertificateManagementTool
 			this.colValue = new DataGridViewTextBoxColumn();
 			this.label2 = new Label();
 			this.label1 = new Label();
-			this.lblConfirmContractAgreement = new Label();
+			this.lblTitle = new Label();
 			this.lblIssueDateTitle = new Label();
 			this.tbNotes = new TextBox();
 			this.lblIssueDateValue = new Label();
@@ -291,8 +289,8 @@ namespace CertificateManagementTool
 			this.dataGridViewJudicialScrivenerDescription.ScrollBars = ScrollBars.Horizontal;
 			this.dataGridViewJudicialScrivenerDescription.Size = new Size(607, 148);
 			this.dataGridViewJudicialScrivenerDescription.TabIndex = 29;
-			this.dataGridViewJudicialScrivenerDescription.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridViewJuddicalScrivenerDescription_CellValueChanged);
-			this.dataGridViewJudicialScrivenerDescription.CurrentCellDirtyStateChanged += new EventHandler(this.dataGridViewJuddicalScrivenerDescription_CurrentCellDirtyStateChanged);
+			this.dataGridViewJudicialScrivenerDescription.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridViewJudicialScrivenerDescription_CellValueChanged);
+			this.dataGridViewJudicialScrivenerDescription.CurrentCellDirtyStateChanged += new EventHandler(this.dataGridViewJudicialScrivenerDescription_CurrentCellDirtyStateChanged);
 			// 
 			// colCheck
 			// 
@@ -334,15 +332,15 @@ namespace CertificateManagementTool
 			this.label1.TabIndex = 27;
 			this.label1.Text = "「司法書士名簿の写し」をご確認ください。内容に誤りがなければチェックボックスにチェックを入れ、[次へ]をクリックしてください。";
 			// 
-			// lblConfirmContractAgreement
+			// lblTitle
 			// 
-			this.lblConfirmContractAgreement.AutoSize = true;
-			this.lblConfirmContractAgreement.Font = new Font("MS UI Gothic", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
-			this.lblConfirmContractAgreement.Location = new Point(18, 15);
-			this.lblConfirmContractAgreement.Name = "lblConfirmContractAgreement";
-			this.lblConfirmContractAgreement.Size = new Size(305, 16);
-			this.lblConfirmContractAgreement.TabIndex = 26;
-			this.lblConfirmContractAgreement.Text = "【申込内容①】司法書士名簿の写しの確認";
+			this.lblTitle.AutoSize = true;
+			this.lblTitle.Font = new Font("MS UI Gothic", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+			this.lblTitle.Location = new Point(18, 15);
+			this.lblTitle.Name = "lblTitle";
+			this.lblTitle.Size = new Size(305, 16);
+			this.lblTitle.TabIndex = 26;
+			this.lblTitle.Text = "【申込内容①】司法書士名簿の写しの確認";
 			// 
 			// lblIssueDateTitle
 			// 
@@ -423,7 +421,7 @@ namespace CertificateManagementTool
 			this.Controls.Add(this.dataGridViewJudicialScrivenerDescription);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.lblConfirmContractAgreement);
+			this.Controls.Add(this.lblTitle);
 			this.Controls.Add(this.pictureBox1);
 			this.Name = "RenewConfirmJudicialScrivenerListCopyControl";
 			this.Size = new Size(680, 400);
