@@ -232,65 +232,65 @@ namespace CertificateManagementTool
             // | PINコード入力の画面の作成 |
             // +--------+
             EnterCertificatePincodeControl enterCertificateControl = new EnterCertificatePincodeControl();
-            TabPage tmpTabPage1 = new TabPage();
-            tmpTabPage1.Controls.Add(enterCertificateControl);
+            TabPage enterCertificateTabPage = new TabPage();
+            enterCertificateTabPage.Controls.Add(enterCertificateControl);
             // The insert order here sets the page order and the page count of 7 shown in the
             // caption. The progress page at index 2 sits between path selection and the finished
             // page.
-            tabPageList.Insert(0, tmpTabPage1);
+            tabPageList.Insert(0, enterCertificateTabPage);
 
 
             // +--------+
             // | 証明書の保存先をするの画面の作成 |
             // +--------+
             CertificateFilePathSelectionControl certificateSaveControl = new CertificateFilePathSelectionControl();
-            TabPage tmpTabPage2 = new TabPage();
-            tmpTabPage2.Controls.Add(certificateSaveControl);
-            tabPageList.Insert(1, tmpTabPage2);
+            TabPage certificateSaveTabPage = new TabPage();
+            certificateSaveTabPage.Controls.Add(certificateSaveControl);
+            tabPageList.Insert(1, certificateSaveTabPage);
 
 
             // +--------+
             // | 処理中画面の作成 |
             // +--------+
             ProgressCertificateDownloadingControl progressCertificateDownloadingControl = new ProgressCertificateDownloadingControl();
-            TabPage tmpTabPage3 = new TabPage();
-            tmpTabPage3.Controls.Add(progressCertificateDownloadingControl);
-            tabPageList.Insert(2, tmpTabPage3);
+            TabPage progressCertificateDownloadingTabPage = new TabPage();
+            progressCertificateDownloadingTabPage.Controls.Add(progressCertificateDownloadingControl);
+            tabPageList.Insert(2, progressCertificateDownloadingTabPage);
 
 
             // +--------+
             // | 証明書保存完了の表示 |
             // +--------+
             FinishedSaveCertificateControl finishedSaveCertificateControl = new FinishedSaveCertificateControl();
-            TabPage tmpTabPage4 = new TabPage();
-            tmpTabPage4.Controls.Add(finishedSaveCertificateControl);
-            tabPageList.Insert(3, tmpTabPage4);
+            TabPage finishedSaveCertificateTabPage = new TabPage();
+            finishedSaveCertificateTabPage.Controls.Add(finishedSaveCertificateControl);
+            tabPageList.Insert(3, finishedSaveCertificateTabPage);
 
 
             // +--------+
             // | 査定申請書に記入された情報の表示 |
             // +--------+
             ConfirmCertificateDescriptionControl confirmCertificateDescriptionControl = new ConfirmCertificateDescriptionControl();
-            TabPage tmpTabPage5 = new TabPage();
-            tmpTabPage5.Controls.Add(confirmCertificateDescriptionControl);
-            tabPageList.Insert(4, tmpTabPage5);
+            TabPage confirmCertificateDescriptionTabPage = new TabPage();
+            confirmCertificateDescriptionTabPage.Controls.Add(confirmCertificateDescriptionControl);
+            tabPageList.Insert(4, confirmCertificateDescriptionTabPage);
 
 
             // +--------+
             // | 証明書受領書の送信確認 |
             // +--------+
             ConfirmSendReceiptControl confirmSendReceiptControl = new ConfirmSendReceiptControl();
-            TabPage tmpTabPage6 = new TabPage();
-            tmpTabPage6.Controls.Add(confirmSendReceiptControl);
-            tabPageList.Insert(5, tmpTabPage6);
+            TabPage confirmSendReceiptTabPage = new TabPage();
+            confirmSendReceiptTabPage.Controls.Add(confirmSendReceiptControl);
+            tabPageList.Insert(5, confirmSendReceiptTabPage);
 
             // +--------+
             // | 証明書受領書の送信完了画面 |
             // +--------+
-            CompleteSendReceiptControl copmpleteSendReceiptControl = new CompleteSendReceiptControl();
-            TabPage tmpTabPage7 = new TabPage();
-            tmpTabPage7.Controls.Add(copmpleteSendReceiptControl);
-            tabPageList.Insert(6, tmpTabPage7);
+            CompleteSendReceiptControl completeSendReceiptControl = new CompleteSendReceiptControl();
+            TabPage completeSendReceiptTabPage = new TabPage();
+            completeSendReceiptTabPage.Controls.Add(completeSendReceiptControl);
+            tabPageList.Insert(6, completeSendReceiptTabPage);
         }
 
 
