@@ -377,6 +377,6 @@ namespace CertificateManagementTool
             this.Text = caption;
         }
 
+        #endregion
     }
 }
-#endregion
