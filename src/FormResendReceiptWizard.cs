@@ -79,7 +79,7 @@ namespace CertificateManagementTool
         }
 
         # region --- 画面がクローズされそうなイベント ---
-        private void FormSendReceiptWizardNormal_FormClosing( object sender, FormClosingEventArgs e)
+        private void FormResendReceiptWizard_FormClosing( object sender, FormClosingEventArgs e)
         {
             string messageBoxMessage = Properties.Resources.MessageAskResendReceiptCancelMessegeBox;
             string messageBoxCaption = Properties.Resources.CaptionResendReceiptCancelMessegeBox;
@@ -293,8 +293,8 @@ namespace CertificateManagementTool
             this.MaximizeBox = false;
             this.Name = "FormResendReceiptWizard";
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-            this.Text = "FormSendReceiptWizardNormal";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormSendReceiptWizardNormal_FormClosing);
+            this.Text = "受領書の再送信";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormResendReceiptWizard_FormClosing);
             this.Load += new System.EventHandler(FormResendReceiptWizard_Load);
             this.ResumeLayout(false);
 
