@@ -85,7 +85,7 @@ namespace CertificateManagementTool
             string messageBoxCaption = Properties.Resources.CaptionResendReceiptCancelMessegeBox;
             // This runs for every close, including Cancel, Complete and the control box. Answering
             // No keeps the wizard open.
-            if( MessageBox.Show( this as IWin32Window, messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo) == DialogResult.No)
+            if( MessageBox.Show( this, messageBoxMessage, messageBoxCaption, MessageBoxButtons.YesNo) == DialogResult.No)
             {
                 e.Cancel = true;
             }
@@ -105,11 +105,10 @@ namespace CertificateManagementTool
 
         public bool IsCurrentCompletePage( )
         {
-            int current = activeTabPageNumber;
             // The last index is Count - 1, so with three pages the complete page is index 2.
             int complete = this.tabPageList.Count - 1;
 
-            return ( current >= complete);
+            return ( activeTabPageNumber >= complete);
         }
 
         public void SetCompleteButton( )
@@ -211,10 +210,10 @@ namespace CertificateManagementTool
 
         private void SetWizardCaptionString( )
         {
-            string section1 = Properties.Resources.CaptionBodyResendReceipt;
+            string captionBody = Properties.Resources.CaptionBodyResendReceipt;
             // For example, index 1 of three pages passes "2" and "3" to the caption format.
-            string section2 = string.Format( Properties.Resources.StringFormatCaptionSuffix, ( activeTabPageNumber + 1).ToString( ), this.tabPageList.Count.ToString( ));
-            string wizardText = string.Format( "{0} {1}", section1, section2);
+            string captionSuffix = string.Format( Properties.Resources.StringFormatCaptionSuffix, ( activeTabPageNumber + 1).ToString( ), this.tabPageList.Count.ToString( ));
+            string wizardText = string.Format( "{0} {1}", captionBody, captionSuffix);
             this.Text = wizardText;
         }
         # endregion
