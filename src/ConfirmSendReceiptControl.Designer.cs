@@ -128,7 +128,7 @@ namespace CertificateManagementTool
             this.Controls.Add(this.tbReceiptDescription);
             this.Name = "ConfirmSendReceiptControl";
             this.Size = new System.Drawing.Size(680, 400);
-            this.Load += new System.EventHandler(this.SendReceiptControl_Load);
+            this.Load += new System.EventHandler(this.ConfirmSendReceiptControl_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

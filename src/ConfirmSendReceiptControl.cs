@@ -32,7 +32,7 @@ namespace CertificateManagementTool
         /// </summary>
         /// <param name="sender">イベントソース</param>
         /// <param name="e">イベントデータ</param>
-        private void SendReceiptControl_Load(object sender, System.EventArgs e)
+        private void ConfirmSendReceiptControl_Load(object sender, System.EventArgs e)
         {
             // The control must be hosted in FormObtainCertificateWizard, or the cast throws. Setup
             // and Perform depend on this having run first.
@@ -203,9 +203,8 @@ namespace CertificateManagementTool
                     return false;
                 }
             }
-            catch (EncoderFallbackException ex)
+            catch (EncoderFallbackException)
             {
-                _ = ex.CharUnknown;
                 RenrevoCommonLib.ShowErrorMessageBox(this, Properties.Resources.MessageError_11630_InvalidCharactersContainedToSendData);
                 return false;
             }
