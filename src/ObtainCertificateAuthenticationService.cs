@@ -65,8 +65,6 @@ namespace CertificateManagementTool
         public bool CreateWebResponse(ReferNo referNo, PinCode pinCode)
         {
             string serviceUrl = Resources.UrlReferAuthentication_Release;
-            // This value is not used; the hash is computed again when postData is built.
-            string hashPin = pinCode.GetUrlEncodedHash();
 
             string postData = string.Format("referno={0}&pinhash={1}"
                 , referNo.UrlEncode()

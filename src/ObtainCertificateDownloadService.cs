@@ -75,7 +75,7 @@ namespace CertificateManagementTool
                     return false;
                 }
             }
-            catch (Exception expt)
+            catch (Exception)
             {
                 throw;
             }

@@ -88,9 +88,8 @@ namespace CertificateManagementTool
 
                 return serverMessage;
             }
-            catch (Exception exc)
+            catch (Exception)
             {
-                string msg = exc.Message;
                 return string.Empty;
             }
         }
