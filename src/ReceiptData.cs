@@ -88,7 +88,6 @@ namespace CertificateManagementTool
         {
             try
             {
-                Encoding iso = System.Text.Encoding.GetEncoding("shift_jis");
                 // 送信データをバイト型に変換します。
                 byte[] stringBytes = Encoding.ASCII.GetBytes(postData);
 
@@ -167,8 +166,8 @@ namespace CertificateManagementTool
                 // ストリームから読み込む
                 Stream stream = webResponse.GetResponseStream();
 
-                Encoding iso = System.Text.Encoding.GetEncoding("shift_jis");
-                using (StreamReader sr = new StreamReader(stream, iso))
+                Encoding shiftJis = System.Text.Encoding.GetEncoding("shift_jis");
+                using (StreamReader sr = new StreamReader(stream, shiftJis))
                 {
                     responseMessage = sr.ReadToEnd();
                 }
