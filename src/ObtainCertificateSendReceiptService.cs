@@ -46,7 +46,7 @@ namespace CertificateManagementTool
         private void GenerateReceiptStringAndRawData()
         {
             // 受領書生成に必要な情報を抽出
-            string loginKid = this.certificateDescription.BasicInfoUserId;
+            string userId = this.certificateDescription.BasicInfoUserId;
             string nameRomaji = this.certificateDescription.BasicInfoNameRomaji;
 
             // 受領書文字列をフォーマットして生成
@@ -61,7 +61,7 @@ namespace CertificateManagementTool
             fmt += " 電子証明書をダウンロードし、記載事項に誤りがないことを確認しました。";
 
             // 受領書文字列をプロパティに保持する
-            this.receiptString = string.Format(fmt, loginKid, nameRomaji);
+            this.receiptString = string.Format(fmt, userId, nameRomaji);
 
             // 受領書文字列をShift-Jisへエンコーディング
             this.RawData = System.Text.Encoding.GetEncoding("shift_jis").GetBytes(this.receiptString);
