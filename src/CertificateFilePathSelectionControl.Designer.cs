@@ -18,7 +18,7 @@ namespace CertificateManagementTool
         private void InitializeComponent()
         {
             this.lblCertificateSavePath = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.lblSpecifySavePathAndClickNext = new System.Windows.Forms.Label();
             this.tbCertificateSavePath = new System.Windows.Forms.TextBox();
             this.btnSaveCertificateFileDialog = new System.Windows.Forms.Button();
@@ -35,15 +35,15 @@ namespace CertificateManagementTool
             this.lblCertificateSavePath.TabIndex = 4;
             this.lblCertificateSavePath.Text = "電子証明書の保存先:";
             // 
-            // label4
+            // lblTitle
             // 
-            this.label4.AutoSize = true;
-            this.label4.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.label4.Location = new System.Drawing.Point(23, 25);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(206, 16);
-            this.label4.TabIndex = 1;
-            this.label4.Text = "電子証明書の保存先の指定";
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblTitle.Location = new System.Drawing.Point(23, 25);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(206, 16);
+            this.lblTitle.TabIndex = 1;
+            this.lblTitle.Text = "電子証明書の保存先の指定";
             // 
             // lblSpecifySavePathAndClickNext
             // 
@@ -86,7 +86,7 @@ namespace CertificateManagementTool
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.lblSaveCertificateSentense);
             this.Controls.Add(this.lblCertificateSavePath);
-            this.Controls.Add(this.label4);
+            this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.lblSpecifySavePathAndClickNext);
             this.Controls.Add(this.btnSaveCertificateFileDialog);
             this.Controls.Add(this.tbCertificateSavePath);
@@ -100,7 +100,7 @@ namespace CertificateManagementTool
         #endregion
 
         private System.Windows.Forms.Label lblCertificateSavePath;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.Label lblSpecifySavePathAndClickNext;
         private System.Windows.Forms.TextBox tbCertificateSavePath;
         private System.Windows.Forms.Button btnSaveCertificateFileDialog;
