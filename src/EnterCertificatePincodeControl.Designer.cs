@@ -33,8 +33,8 @@ namespace CertificateManagementTool
             this.tbReferNo = new System.Windows.Forms.TextBox();
             this.lblPinCode = new System.Windows.Forms.Label();
             this.tbPinCode = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblTitle = new System.Windows.Forms.Label();
+            this.lblDownloadCertificateSentence = new System.Windows.Forms.Label();
             this.cbVisiblePinCode = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
@@ -84,23 +84,23 @@ namespace CertificateManagementTool
             this.tbPinCode.Size = new System.Drawing.Size(192, 19);
             this.tbPinCode.TabIndex = 7;
             // 
-            // label4
+            // lblTitle
             // 
-            this.label4.AutoSize = true;
-            this.label4.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.label4.Location = new System.Drawing.Point(20, 23);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(201, 16);
-            this.label4.TabIndex = 1;
-            this.label4.Text = "識別番号とPINコードの入力";
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblTitle.Location = new System.Drawing.Point(20, 23);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(201, 16);
+            this.lblTitle.TabIndex = 1;
+            this.lblTitle.Text = "識別番号とPINコードの入力";
             // 
-            // label1
+            // lblDownloadCertificateSentence
             // 
-            this.label1.Location = new System.Drawing.Point(24, 55);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(563, 21);
-            this.label1.TabIndex = 2;
-            this.label1.Text = "電子証明書のダウンロードを行います。";
+            this.lblDownloadCertificateSentence.Location = new System.Drawing.Point(24, 55);
+            this.lblDownloadCertificateSentence.Name = "lblDownloadCertificateSentence";
+            this.lblDownloadCertificateSentence.Size = new System.Drawing.Size(563, 21);
+            this.lblDownloadCertificateSentence.TabIndex = 2;
+            this.lblDownloadCertificateSentence.Text = "電子証明書のダウンロードを行います。";
             // 
             // cbVisiblePinCode
             // 
@@ -118,8 +118,8 @@ namespace CertificateManagementTool
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.cbVisiblePinCode);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.label4);
+            this.Controls.Add(this.lblDownloadCertificateSentence);
+            this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.tbPinCode);
             this.Controls.Add(this.lblPinCode);
             this.Controls.Add(this.tbReferNo);
@@ -140,8 +140,8 @@ namespace CertificateManagementTool
         private System.Windows.Forms.TextBox tbReferNo;
         private System.Windows.Forms.Label lblPinCode;
         private System.Windows.Forms.TextBox tbPinCode;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblTitle;
+        private System.Windows.Forms.Label lblDownloadCertificateSentence;
         private System.Windows.Forms.CheckBox cbVisiblePinCode;
     }
 }
