@@ -30,7 +30,7 @@ namespace CertificateManagementTool
         {
             this.CertificateDownloadProgressBar = new System.Windows.Forms.ProgressBar();
             this.lblDownloadProgressSentence = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.lblClickNextSentence = new System.Windows.Forms.Label();
             this.CertificateDownloadBackgroundWorker = new System.ComponentModel.BackgroundWorker();
             this.SuspendLayout();
@@ -50,15 +50,15 @@ namespace CertificateManagementTool
             this.lblDownloadProgressSentence.TabIndex = 2;
             this.lblDownloadProgressSentence.Text = "電子証明書のダウンロードが完了しました...\r\n\r\n電子証明書をダウンロード中です...";
             // 
-            // label2
+            // lblTitle
             // 
-            this.label2.AutoSize = true;
-            this.label2.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.label2.Location = new System.Drawing.Point(34, 34);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(220, 16);
-            this.label2.TabIndex = 1;
-            this.label2.Text = "電子証明書ダウンロードの進捗";
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblTitle.Location = new System.Drawing.Point(34, 34);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(220, 16);
+            this.lblTitle.TabIndex = 1;
+            this.lblTitle.Text = "電子証明書ダウンロードの進捗";
             // 
             // lblClickNextSentence
             // 
@@ -80,7 +80,7 @@ namespace CertificateManagementTool
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.lblClickNextSentence);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.lblDownloadProgressSentence);
             this.Controls.Add(this.CertificateDownloadProgressBar);
             this.Name = "ProgressCertificateDownloadingControl";
@@ -95,7 +95,7 @@ namespace CertificateManagementTool
 
         private System.Windows.Forms.ProgressBar CertificateDownloadProgressBar;
         private System.Windows.Forms.Label lblDownloadProgressSentence;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.Label lblClickNextSentence;
         private System.ComponentModel.BackgroundWorker CertificateDownloadBackgroundWorker;
     }
