@@ -27,7 +27,7 @@ namespace CertificateManagementTool
         private void InitializeComponent()
         {
             this.tbReceiptDescription = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblConfirmReceipt = new System.Windows.Forms.Label();
             this.lblTitle = new System.Windows.Forms.Label();
             this.lblSendCertificateStatement = new System.Windows.Forms.Label();
             this.lblEnterPinCode = new System.Windows.Forms.Label();
@@ -47,14 +47,14 @@ namespace CertificateManagementTool
             this.tbReceiptDescription.TabIndex = 9;
             this.tbReceiptDescription.Text = "\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000受領書\r\n\r\nユーザーID:\r\n氏名:\r\n\r\n電子証明書をダウンロードし、記載事項に誤りがないことを確認しました。";
             // 
-            // label3
+            // lblConfirmReceipt
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(25, 50);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(167, 12);
-            this.label3.TabIndex = 2;
-            this.label3.Text = "受領書の内容を確認してください。";
+            this.lblConfirmReceipt.AutoSize = true;
+            this.lblConfirmReceipt.Location = new System.Drawing.Point(25, 50);
+            this.lblConfirmReceipt.Name = "lblConfirmReceipt";
+            this.lblConfirmReceipt.Size = new System.Drawing.Size(167, 12);
+            this.lblConfirmReceipt.TabIndex = 2;
+            this.lblConfirmReceipt.Text = "受領書の内容を確認してください。";
             // 
             // lblTitle
             // 
@@ -124,7 +124,7 @@ namespace CertificateManagementTool
             this.Controls.Add(this.lblEnterPinCode);
             this.Controls.Add(this.lblSendCertificateStatement);
             this.Controls.Add(this.lblTitle);
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.lblConfirmReceipt);
             this.Controls.Add(this.tbReceiptDescription);
             this.Name = "ConfirmSendReceiptControl";
             this.Size = new System.Drawing.Size(680, 400);
@@ -135,7 +135,7 @@ namespace CertificateManagementTool
         #endregion
 
         private System.Windows.Forms.TextBox tbReceiptDescription;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblConfirmReceipt;
         private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.Label lblSendCertificateStatement;
         private System.Windows.Forms.Label lblEnterPinCode;
