@@ -36,14 +36,14 @@ namespace CertificateManagementTool
             DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle4 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle5 = new DataGridViewCellStyle();
-            this.label2 = new Label();
+            this.lblConfirmDescription = new Label();
             this.lblBasicInfo = new Label();
             this.BasicCerificateInfoGridView = new DataGridView();
             this.lblExtentionInfo = new Label();
             this.ExtensionCertificateInfoGridView = new DataGridView();
             this.lblValidity = new Label();
             this.ValidityGridView = new DataGridView();
-            this.label3 = new Label();
+            this.lblTitle = new Label();
             this.ColBasicCheck = new DataGridViewCheckBoxColumn();
             this.colBasicName = new DataGridViewTextBoxColumn();
             this.ColBasicValue = new DataGridViewTextBoxColumn();
@@ -53,20 +53,20 @@ namespace CertificateManagementTool
             this.colValidityCheck = new DataGridViewCheckBoxColumn();
             this.colValidityName = new DataGridViewTextBoxColumn();
             this.colValidityValue = new DataGridViewTextBoxColumn();
-            this.label1 = new Label();
+            this.lblContactIfIncorrect = new Label();
             ((System.ComponentModel.ISupportInitialize)(this.BasicCerificateInfoGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ExtensionCertificateInfoGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ValidityGridView)).BeginInit();
             this.SuspendLayout();
             // 
-            // label2
+            // lblConfirmDescription
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(16, 58);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(559, 12);
-            this.label2.TabIndex = 2;
-            this.label2.Text = "保存した電子証明書の記載事項を確認し、チェックボックスにチェックを入れ、誤りがなければ[次へ]をクリックしてください。";
+            this.lblConfirmDescription.AutoSize = true;
+            this.lblConfirmDescription.Location = new System.Drawing.Point(16, 58);
+            this.lblConfirmDescription.Name = "lblConfirmDescription";
+            this.lblConfirmDescription.Size = new System.Drawing.Size(559, 12);
+            this.lblConfirmDescription.TabIndex = 2;
+            this.lblConfirmDescription.Text = "保存した電子証明書の記載事項を確認し、チェックボックスにチェックを入れ、誤りがなければ[次へ]をクリックしてください。";
             // 
             // lblBasicInfo
             // 
@@ -209,15 +209,15 @@ namespace CertificateManagementTool
             this.ValidityGridView.Size = new System.Drawing.Size(622, 43);
             this.ValidityGridView.TabIndex = 8;
             // 
-            // label3
+            // lblTitle
             // 
-            this.label3.AutoSize = true;
-            this.label3.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.label3.Location = new System.Drawing.Point(15, 20);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(223, 16);
-            this.label3.TabIndex = 1;
-            this.label3.Text = "電子証明書の記載事項の確認";
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblTitle.Location = new System.Drawing.Point(15, 20);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(223, 16);
+            this.lblTitle.TabIndex = 1;
+            this.lblTitle.Text = "電子証明書の記載事項の確認";
             // 
             // ColBasicCheck
             // 
@@ -276,29 +276,29 @@ namespace CertificateManagementTool
             this.colValidityValue.HeaderText = "値";
             this.colValidityValue.Name = "colValidityValue";
             // 
-            // label1
+            // lblContactIfIncorrect
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(16, 78);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(539, 12);
-            this.label1.TabIndex = 9;
-            this.label1.Text = "誤りがある場合は[キャンセル]をクリックし、サンプル認証サービス株式会社 CAサポートセンター へご連絡ください。" +
+            this.lblContactIfIncorrect.AutoSize = true;
+            this.lblContactIfIncorrect.Location = new System.Drawing.Point(16, 78);
+            this.lblContactIfIncorrect.Name = "lblContactIfIncorrect";
+            this.lblContactIfIncorrect.Size = new System.Drawing.Size(539, 12);
+            this.lblContactIfIncorrect.TabIndex = 9;
+            this.lblContactIfIncorrect.Text = "誤りがある場合は[キャンセル]をクリックし、サンプル認証サービス株式会社 CAサポートセンター へご連絡ください。" +
     "\r\n";
             // 
             // ConfirmCertificateDescriptionControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.lblContactIfIncorrect);
+            this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.ValidityGridView);
             this.Controls.Add(this.lblValidity);
             this.Controls.Add(this.ExtensionCertificateInfoGridView);
             this.Controls.Add(this.lblExtentionInfo);
             this.Controls.Add(this.BasicCerificateInfoGridView);
             this.Controls.Add(this.lblBasicInfo);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblConfirmDescription);
             this.Name = "ConfirmCertificateDescriptionControl";
             this.Size = new System.Drawing.Size(680, 400);
             this.Load += new System.EventHandler(this.ConfirmCertificateDescriptionControl_Load);
@@ -312,14 +312,14 @@ namespace CertificateManagementTool
 
         #endregion
 
-        private Label label2;
+        private Label lblConfirmDescription;
         private Label lblBasicInfo;
         private DataGridView BasicCerificateInfoGridView;
         private Label lblExtentionInfo;
         private DataGridView ExtensionCertificateInfoGridView;
         private Label lblValidity;
         private DataGridView ValidityGridView;
-        private Label label3;
+        private Label lblTitle;
         private DataGridViewCheckBoxColumn ColBasicCheck;
         private DataGridViewTextBoxColumn colBasicName;
         private DataGridViewTextBoxColumn ColBasicValue;
@@ -329,6 +329,6 @@ namespace CertificateManagementTool
         private DataGridViewCheckBoxColumn colValidityCheck;
         private DataGridViewTextBoxColumn colValidityName;
         private DataGridViewTextBoxColumn colValidityValue;
-        private Label label1;
+        private Label lblContactIfIncorrect;
     }
 }
