@@ -28,53 +28,53 @@ namespace CertificateManagementTool
         /// </summary>
         private void InitializeComponent()
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
-            this.label5 = new System.Windows.Forms.Label();
+            this.lblSaveCompleted = new System.Windows.Forms.Label();
+            this.lblRedownloadTimeLimit = new System.Windows.Forms.Label();
+            this.lblDoNotDeleteCertificate = new System.Windows.Forms.Label();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.cbVisiblePinCode = new System.Windows.Forms.CheckBox();
             this.tbPinCode = new System.Windows.Forms.TextBox();
             this.lblPinCode = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label6 = new System.Windows.Forms.Label();
+            this.lblConfirmDescriptionNext = new System.Windows.Forms.Label();
+            this.lblEnterPinCode = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // label1
+            // lblSaveCompleted
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(28, 69);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(177, 12);
-            this.label1.TabIndex = 2;
-            this.label1.Text = "電子証明書の保存が完了しました。";
+            this.lblSaveCompleted.AutoSize = true;
+            this.lblSaveCompleted.Location = new System.Drawing.Point(28, 69);
+            this.lblSaveCompleted.Name = "lblSaveCompleted";
+            this.lblSaveCompleted.Size = new System.Drawing.Size(177, 12);
+            this.lblSaveCompleted.TabIndex = 2;
+            this.lblSaveCompleted.Text = "電子証明書の保存が完了しました。";
             // 
-            // label3
+            // lblRedownloadTimeLimit
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(28, 92);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(315, 12);
-            this.label3.TabIndex = 3;
-            this.label3.Text = "なお、1時間を経過すると再ダウンロードすることができなくなります。";
+            this.lblRedownloadTimeLimit.AutoSize = true;
+            this.lblRedownloadTimeLimit.Location = new System.Drawing.Point(28, 92);
+            this.lblRedownloadTimeLimit.Name = "lblRedownloadTimeLimit";
+            this.lblRedownloadTimeLimit.Size = new System.Drawing.Size(315, 12);
+            this.lblRedownloadTimeLimit.TabIndex = 3;
+            this.lblRedownloadTimeLimit.Text = "なお、1時間を経過すると再ダウンロードすることができなくなります。";
             // 
-            // label4
+            // lblDoNotDeleteCertificate
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(28, 116);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(260, 12);
-            this.label4.TabIndex = 4;
-            this.label4.Text = "保存した電子証明書は削除しないようご注意ください。";
+            this.lblDoNotDeleteCertificate.AutoSize = true;
+            this.lblDoNotDeleteCertificate.Location = new System.Drawing.Point(28, 116);
+            this.lblDoNotDeleteCertificate.Name = "lblDoNotDeleteCertificate";
+            this.lblDoNotDeleteCertificate.Size = new System.Drawing.Size(260, 12);
+            this.lblDoNotDeleteCertificate.TabIndex = 4;
+            this.lblDoNotDeleteCertificate.Text = "保存した電子証明書は削除しないようご注意ください。";
             // 
-            // label5
+            // lblTitle
             // 
-            this.label5.AutoSize = true;
-            this.label5.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.label5.Location = new System.Drawing.Point(26, 25);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(189, 16);
-            this.label5.TabIndex = 1;
-            this.label5.Text = "電子証明書の保存の完了";
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblTitle.Location = new System.Drawing.Point(26, 25);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(189, 16);
+            this.lblTitle.TabIndex = 1;
+            this.lblTitle.Text = "電子証明書の保存の完了";
             // 
             // cbVisiblePinCode
             // 
@@ -106,37 +106,37 @@ namespace CertificateManagementTool
             this.lblPinCode.TabIndex = 9;
             this.lblPinCode.Text = "PINコード:";
             // 
-            // label2
+            // lblConfirmDescriptionNext
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(28, 159);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(221, 12);
-            this.label2.TabIndex = 12;
-            this.label2.Text = "次に、電子証明書の記載事項を確認します。";
+            this.lblConfirmDescriptionNext.AutoSize = true;
+            this.lblConfirmDescriptionNext.Location = new System.Drawing.Point(28, 159);
+            this.lblConfirmDescriptionNext.Name = "lblConfirmDescriptionNext";
+            this.lblConfirmDescriptionNext.Size = new System.Drawing.Size(221, 12);
+            this.lblConfirmDescriptionNext.TabIndex = 12;
+            this.lblConfirmDescriptionNext.Text = "次に、電子証明書の記載事項を確認します。";
             // 
-            // label6
+            // lblEnterPinCode
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(28, 182);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(237, 12);
-            this.label6.TabIndex = 13;
-            this.label6.Text = "PINコードを入力して、[次へ]をクリックしてください。";
+            this.lblEnterPinCode.AutoSize = true;
+            this.lblEnterPinCode.Location = new System.Drawing.Point(28, 182);
+            this.lblEnterPinCode.Name = "lblEnterPinCode";
+            this.lblEnterPinCode.Size = new System.Drawing.Size(237, 12);
+            this.lblEnterPinCode.TabIndex = 13;
+            this.lblEnterPinCode.Text = "PINコードを入力して、[次へ]をクリックしてください。";
             // 
             // FinishedSaveCertificateControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.label6);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblEnterPinCode);
+            this.Controls.Add(this.lblConfirmDescriptionNext);
             this.Controls.Add(this.cbVisiblePinCode);
             this.Controls.Add(this.tbPinCode);
             this.Controls.Add(this.lblPinCode);
-            this.Controls.Add(this.label5);
-            this.Controls.Add(this.label4);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblTitle);
+            this.Controls.Add(this.lblDoNotDeleteCertificate);
+            this.Controls.Add(this.lblRedownloadTimeLimit);
+            this.Controls.Add(this.lblSaveCompleted);
             this.Name = "FinishedSaveCertificateControl";
             this.Size = new System.Drawing.Size(680, 400);
             this.Load += new System.EventHandler(this.FinishedSaveCertificateControl_Load);
@@ -147,14 +147,14 @@ namespace CertificateManagementTool
 
         #endregion
 
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label lblSaveCompleted;
+        private System.Windows.Forms.Label lblRedownloadTimeLimit;
+        private System.Windows.Forms.Label lblDoNotDeleteCertificate;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.CheckBox cbVisiblePinCode;
         private System.Windows.Forms.TextBox tbPinCode;
         private System.Windows.Forms.Label lblPinCode;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label lblConfirmDescriptionNext;
+        private System.Windows.Forms.Label lblEnterPinCode;
     }
 }
