@@ -192,18 +192,18 @@ namespace CertificateManagementTool
             // | PINコードの変更 |
             // +--------+
             ChangePinCodeControl changePinCodeControl = new ChangePinCodeControl();
-            TabPage tmpTabPage1 = new TabPage();
-            tmpTabPage1.Controls.Add(changePinCodeControl);
+            TabPage changePinCodeTabPage = new TabPage();
+            changePinCodeTabPage.Controls.Add(changePinCodeControl);
             // The insert order here sets the page order and the page count shown in the caption.
-            tabPageList.Insert(0, tmpTabPage1);
+            tabPageList.Insert(0, changePinCodeTabPage);
             
             // +--------+
             // | PINコードの変更(完了) |
             // +--------+
             CompleteChangePinCodeControl completeChangePinCodeControl = new CompleteChangePinCodeControl();
-            TabPage tmpTabPage2 = new TabPage();
-            tmpTabPage2.Controls.Add(completeChangePinCodeControl);
-            tabPageList.Insert(1, tmpTabPage2);
+            TabPage completeChangePinCodeTabPage = new TabPage();
+            completeChangePinCodeTabPage.Controls.Add(completeChangePinCodeControl);
+            tabPageList.Insert(1, completeChangePinCodeTabPage);
         }
 
 
