@@ -136,7 +136,7 @@ namespace CertificateManagementTool
             }
             catch (Exception)
             {
-                MessageBox.Show(Properties.Resources.MessageError_11315_wnloadPkcs12RawData_Exception);
+                MessageBox.Show(Properties.Resources.MessageError_11315_DownloadPkcs12RawData_Exception);
                 e.Result = false;
             }
             finally

@@ -177,7 +177,7 @@ namespace CertificateManagementTool
                 // The body must be written and its stream closed before GetResponse, which sends
                 // the request.
                 var requestStream = GetRequestStream(webRequest);
-                ConvertByteToSbyte(requestStream, postDataBytes);
+                WritePostData(requestStream, postDataBytes);
                 CloseStream(requestStream);
                 SetWebResponse(webRequest);
                 return true;
@@ -224,7 +224,7 @@ namespace CertificateManagementTool
             return sslPolicyErrors == SslPolicyErrors.None;
         }
 
-        protected virtual void ConvertByteToSbyte(Stream requestStream, byte[] postDataBytes)
+        protected virtual void WritePostData(Stream requestStream, byte[] postDataBytes)
         {
             // Casting byte to sbyte keeps the bit pattern, so each byte written equals the ASCII
             // byte.

@@ -237,12 +237,12 @@ namespace CertificateManagementTool
             {
                 // CryptographicException gets its own message, so this catch must stay before the
                 // general Exception one.
-                RenrevoCommonLib.ShowErrorMessageBox(this, Properties.Resources.MessageError_14115_CreateC509Certificate_CryptographicException);
+                RenrevoCommonLib.ShowErrorMessageBox(this, Properties.Resources.MessageError_14115_CreateX509Certificate_CryptographicException);
                 return false;
             }
             catch (Exception)
             {
-                RenrevoCommonLib.ShowErrorMessageBox(this, Properties.Resources.MessageError_14120_CreateC509Certificate_Exception);
+                RenrevoCommonLib.ShowErrorMessageBox(this, Properties.Resources.MessageError_14120_CreateX509Certificate_Exception);
                 return false;
             }
 

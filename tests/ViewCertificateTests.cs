@@ -71,7 +71,7 @@ namespace CertificateManagementTool.Tests
                 driver.Type("tbPinCode", Applicants.ViewPin + "x");
                 driver.Next();
 
-                Assert.Equal(new[] { Resources.MessageError_14150_NoFilePathSpecified, Resources.MessageError_14115_CreateC509Certificate_CryptographicException }, driver.Messages);
+                Assert.Equal(new[] { Resources.MessageError_14150_NoFilePathSpecified, Resources.MessageError_14115_CreateX509Certificate_CryptographicException }, driver.Messages);
                 Assert.IsType<ViewCertificateFilePathSelectionControl>(driver.Page);
             }
         }

@@ -800,9 +800,9 @@ namespace CertificateManagementTool.Properties {
             }
         }
         
-        internal static string MessageError_11315_wnloadPkcs12RawData_Exception {
+        internal static string MessageError_11315_DownloadPkcs12RawData_Exception {
             get {
-                return ResourceManager.GetString("MessageError_11315_wnloadPkcs12RawData_Exception", resourceCulture);
+                return ResourceManager.GetString("MessageError_11315_DownloadPkcs12RawData_Exception", resourceCulture);
             }
         }
         
@@ -1532,15 +1532,15 @@ namespace CertificateManagementTool.Properties {
             }
         }
         
-        internal static string MessageError_14115_CreateC509Certificate_CryptographicException {
+        internal static string MessageError_14115_CreateX509Certificate_CryptographicException {
             get {
-                return ResourceManager.GetString("MessageError_14115_CreateC509Certificate_CryptographicException", resourceCulture);
+                return ResourceManager.GetString("MessageError_14115_CreateX509Certificate_CryptographicException", resourceCulture);
             }
         }
         
-        internal static string MessageError_14120_CreateC509Certificate_Exception {
+        internal static string MessageError_14120_CreateX509Certificate_Exception {
             get {
-                return ResourceManager.GetString("MessageError_14120_CreateC509Certificate_Exception", resourceCulture);
+                return ResourceManager.GetString("MessageError_14120_CreateX509Certificate_Exception", resourceCulture);
             }
         }
         
