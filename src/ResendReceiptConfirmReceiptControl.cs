@@ -53,8 +53,7 @@ namespace CertificateManagementTool
         /// </summary>
         public override void Setup()
         {
-            // Back stays disabled: the wizard's Back neither runs the previous page's Setup nor
-            // updates the caption, so the first page would keep an enabled Back button.
+            // Back stays disabled on this page.
             this.wizard.SetWizardButtonVisibility(true, false, true, true, true, true, true);
             this.lblReceiptAlreadySent.Visible = false;
             this.tbReceiptDescription.Text = this.wizard.ReceiptData.ReceiptString;
